@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.IO;
 using System.Windows.Forms;
 
-using jmyjjdjdanew.webinside;
 
 namespace lansalor
 {

@@ -3,7 +3,6 @@ using System.Text;
 using System.IO;
 using System.Diagnostics;
 using lansalor;
-using jmyjjdjdanew.webinside;
 
 
 namespace lansalor

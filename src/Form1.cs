@@ -163,7 +163,7 @@ namespace lansalor
                 creat_path(savepath);
                 if (pub.fie_ddr.Length > 1)
                 {
-                    int100 = pub.fie_ddr.Length - 1;
+                    int100 = pub.fie_ddr.Length;
                     prgb1.Visible = true;
                     for (int i = 0; i < pub.fie_ddr.Length; i++)
                     {
@@ -470,7 +470,7 @@ namespace lansalor
         {
             try
             {
-                string root = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "\\" : folder).TrimEnd('\\') + "\\";
+                string root = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "\\" : folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 string full = Path.GetFullPath(filePath);
                 return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
             }

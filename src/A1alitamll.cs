@@ -1,0 +1,6 @@
+namespace lansalor
+{
+    class A1alitamll : A1alitaobao
+    {
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+
+namespace lansalor
+{
+    static class pub
+    {
+        public static string[] fie_ddr;
+        public static string[] fie_name;
+        public static string path_df;
+
+        public static string GetHttpWebRequest(string url)
+        {
+            return GetHttp(url, Encoding.GetEncoding("gbk"));
+        }
+        public static string GetHttpWebRequestutf8(string url)
+        {
+            return GetHttp(url, Encoding.UTF8);
+        }
+        private static string GetHttp(string url, Encoding coding)
+        {
+            HttpWebRequest u1 = (HttpWebRequest)WebRequest.Create(new Uri(url));
+            u1.Timeout = 10000;
+            u1.UserAgent = @"User-Agent:Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705";
+            u1.Accept = @"*/*";
+            u1.KeepAlive = true;
+            u1.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
+            using (HttpWebResponse u2 = (HttpWebResponse)u1.GetResponse())
+            using (StreamReader u0 = new StreamReader(u2.GetResponseStream(), coding))
+            {
+                return u0.ReadToEnd();
+            }
+        }
+    }
+}

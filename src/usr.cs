@@ -1,0 +1,7 @@
+namespace lansalor
+{
+    static class usr
+    {
+        public static int zt;
+    }
+}
