@@ -95,7 +95,7 @@ namespace lansalor.Tests
             {
                 form.Find<TextBox>("tb1").Text = Link;
                 form.yijianxiazai(new A0daohang().GetHttp(Link), Link, "");
-                Window.Pump(() => File.Exists(StandIns.ExplorerLog));
+                Assert.True(Window.Pump(() => File.Exists(StandIns.ExplorerLog)));
                 Assert.Equal(" 下载完毕！9/9", form.Find<Label>("lb5").Text);
                 Assert.Equal(Names.Length + 1, boxes.Shown.Count(text => text == Expiry)); // and version.ini
                 for (int i = 0; i < Names.Length; i++)
@@ -120,7 +120,7 @@ namespace lansalor.Tests
             {
                 form.Find<TextBox>("tb1").Text = Link;
                 form.yijianxiazai(new A0daohang().GetHttp(Link), Link, "");
-                Window.Pump(() => form.Find<Label>("lb5").Text.EndsWith("8/9"));
+                Assert.True(Window.Pump(() => form.Find<Label>("lb5").Text.EndsWith("8/9")));
                 Assert.Contains("点击了按钮”重试“，建议你下载最新版本再试", boxes.Shown);
                 string[] saved = Directory.GetFiles(Path.Combine(save, "Suning_" + Red.Id)).Select(Path.GetFileName).ToArray();
                 Assert.Equal(Names.Where((name, i) => i != 1).OrderBy(name => name), saved.OrderBy(name => name));

@@ -119,8 +119,8 @@ namespace lansalor.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        // runs the window's messages until done says so
-        public static void Pump(Func<bool> done, int seconds = 20)
+        // runs the window's messages until done says so, or the seconds are over
+        public static bool Pump(Func<bool> done, double seconds = 20)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!done() && DateTime.Now < end)
@@ -128,7 +128,7 @@ namespace lansalor.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-            Assert.True(done(), "timed out");
+            return done();
         }
 
         public static string[] Asked()
