@@ -35,7 +35,9 @@ namespace lansalor.Tests
             free.Stop();
             standin.Proxy.Start(port);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
-            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(StandIns).Assembly.CodeBase).LocalPath), "../../../../stubs/explorer")) + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            string tests = Path.GetDirectoryName(new Uri(typeof(StandIns).Assembly.CodeBase).LocalPath); // tests/bin/Debug/net48
+            string explorer = Path.GetFullPath(Path.Combine(tests, "../../../../stubs/explorer"));
+            Environment.SetEnvironmentVariable("PATH", explorer + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             Environment.SetEnvironmentVariable("EXPLORER_LOG", ExplorerLog);
             Environment.CurrentDirectory = Home;
         }
