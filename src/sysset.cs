@@ -10,7 +10,7 @@ namespace lansalor
         // this machine's code: its processor and hard disk ids, "" where WMI does not answer
         public static string getMNum()
         {
-            return hardwareid("Win32_Processor", "ProcessorId") + hardwareid("Win32_PhysicalMedia", "SerialNumber");
+            return hardwareid("SELECT * FROM Win32_Processor", "ProcessorId") + hardwareid("SELECT * FROM Win32_PhysicalMedia", "SerialNumber");
         }
         // the registration number of this machine: a one-way function of its code
         public static string getRNum()
@@ -20,11 +20,11 @@ namespace lansalor
                 return BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(getMNum()))).Replace("-", "");
             }
         }
-        private static string hardwareid(string table, string field)
+        private static string hardwareid(string query, string field)
         {
             try
             {
-                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM " + table))
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
                 {
                     foreach (ManagementObject mo in searcher.Get())
                     {
