@@ -64,22 +64,21 @@ namespace standin
 
         public static byte[] Answer(Uri url)
         {
-            string text = null;
             foreach (Product product in Products)
             {
                 foreach (Colour colour in product.Colours)
                 {
                     if (url.Host == "product.suning.com" && (url.AbsolutePath == "/" + colour.Id + ".html" || url.AbsolutePath == "/" + product.Vendor + "/" + colour.Id + ".html"))
                     {
-                        text = Page(product, colour);
+                        return Encoding.UTF8.GetBytes(Page(product, colour));
                     }
                     else if (url.Host == "www.suning.com" && url.AbsolutePath == "/emall/psl_" + product.StoreId + "_" + product.CatalogId + "_" + colour.PartNumber + "_9017__gMain.processShopList_.html")
                     {
-                        text = "gMain.processShopList({\"shopList\":[{\"vendorCode\":\"" + product.Vendor + "\"}]});";
+                        return Encoding.UTF8.GetBytes("gMain.processShopList({\"shopList\":[{\"vendorCode\":\"" + product.Vendor + "\"}]});");
                     }
                     else if (url.Host == "product.suning.com" && url.AbsolutePath == "/pds-web/ajax/itemUniqueInfo_" + colour.PartNumber + "_" + product.Vendor + ".html")
                     {
-                        text = "{\"itemDetail\":{\"partNumber\":\"" + colour.PartNumber + "\",\"detailUrl\":\"" + Escape(Detail(product, colour)) + "\"}}";
+                        return Encoding.UTF8.GetBytes("{\"itemDetail\":{\"partNumber\":\"" + colour.PartNumber + "\",\"detailUrl\":\"" + Escape(Detail(product, colour)) + "\"}}");
                     }
                     else if (Pictures(product, colour).Contains(url.AbsoluteUri))
                     {
@@ -87,7 +86,7 @@ namespace standin
                     }
                 }
             }
-            return text == null ? null : Encoding.UTF8.GetBytes(text);
+            return null;
         }
 
         static IEnumerable<string> Pictures(Product product, Colour colour)
