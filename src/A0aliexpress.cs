@@ -258,7 +258,7 @@ namespace lansalor
         public string beiyong(string ailibaba_html, string url)
         {
             string new_text = "";
-            string http_jpg = ailibaba_html;
+            string http_jpg = "";
             if (ailibaba_html.IndexOf("jpg") < 0 && ailibaba_html.IndexOf("cdn.com/imgextra") < 0)
             {
                 new_text = "";
@@ -269,7 +269,7 @@ namespace lansalor
             if (ailibaba_html.IndexOf("cdn.com/imgextra") > 0 || ailibaba_html.IndexOf("c.aliimg.com") > 0)
             {
 
-                string patternStringLi = @"<ul(.|\n)*(</ul>)+?";
+                string patternStringLi = @"<ul(.|\n)*?(</ul>)+?";
                 MatchCollection m_jpg = Regex.Matches(ailibaba_html, patternStringLi, RegexOptions.IgnoreCase);
                 if (m_jpg.Count > 0)
                 {
@@ -315,10 +315,9 @@ namespace lansalor
                     pos_h_len = text_bantch1[i].Length;
 
                     pos_h = shtml.IndexOf(text_bantch1[i]);
-                    if (pos_h < 1)
+                    if (pos_h < 0)
                     {
                         pos_h = 0;
-                        pos_h = pos_h + pos_h_len;
                     }
                     else
                     {
@@ -431,7 +430,7 @@ namespace lansalor
         /// <returns></returns>
         public bool Validatedata(string input)
         {
-            return Regex.IsMatch(input, @"http(s)?://([\w+\.])+[\w-]+(//[\w-.//?%&=]*)?");
+            return Regex.IsMatch(input, @"http(s)?://([\w+\.])+[\w-]+(//[\w\-.//?%&=]*)?");
 
 
         }

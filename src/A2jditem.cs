@@ -100,7 +100,7 @@ namespace lansalor
 			int start = shtml.IndexOf("colorSize: [") + 12;
 			int end = shtml.IndexOf("],                warestatus");
 			int blockLength = end - start;
-			bool hasBlock = start > 0;
+			bool hasBlock = start > 11;
 			if (hasBlock)
 			{
 				block = shtml.Substring(start, blockLength);
@@ -127,7 +127,7 @@ namespace lansalor
 					skuId += ",";
 					skuId = skuId.Replace(")", ",");
 					skuId = skuId.Replace("\"", ",");
-					skuId = skuId.Substring(0, block.IndexOf(","));
+					skuId = skuId.Substring(0, skuId.IndexOf(","));
 				}
 				skuId = (skuId ?? "");
 				bool invalidSku = skuId.Length <= 5 || skuId.Length >= 20;
@@ -253,6 +253,8 @@ namespace lansalor
 			sizes = (sizes + "{e}").Replace(",{e}", "");
 			sizes = ("{s}" + sizes).Replace("{s}", "");
 			sizes = (sizes + "{e}").Replace("{e}", "");
+			skuIds = skuIds.Replace(",,,", ",");
+			sizes = sizes.Replace(",,,", ",");
 			skuIds = skuIds.Replace(" ", "");
 			skuIds = skuIds.Replace("\n", "");
 			sizes = sizes.Replace("\n", "");
@@ -273,11 +275,10 @@ namespace lansalor
 				{
 					int length = beforeMarks[i].Length;
 					int pos = shtml.IndexOf(beforeMarks[i]);
-					bool notFound = pos < 1;
+					bool notFound = pos < 0;
 					if (notFound)
 					{
 						pos = 0;
-						pos += length;
 					}
 					else
 					{
@@ -321,6 +322,10 @@ namespace lansalor
 			pub.fie_ddr = null;
 			pub.fie_name = null;
 			string[] variants = this.itemhj(shtml, this.get_itemid(url));
+			if (variants == null)
+			{
+				return false;
+			}
 			string[] skuIds = Regex.Split(variants[0], ",", RegexOptions.IgnoreCase);
 			string[] specs = Regex.Split(variants[1], ",", RegexOptions.IgnoreCase);
 			string mainImages = null;
@@ -342,7 +347,7 @@ namespace lansalor
 					spec = skuIds[i];
 				}
 				string mainHtml = this.A_zhutu(page, skuIds[i]);
-				string mainUrls = this.jpg_to_url(mainHtml ?? "", "360buyimg.com/n9", index + "_" + specs[i]);
+				string mainUrls = this.jpg_to_url(mainHtml ?? "", "360buyimg.com/n9", index + "_" + spec);
 				bool hasMain = mainUrls != "" && mainUrls != null;
 				if (hasMain)
 				{
@@ -546,7 +551,7 @@ namespace lansalor
 		public string beiyong(string ailibaba_html, string url)
 		{
 			string result = "";
-			string found = ailibaba_html;
+			string found = "";
 			bool noImages = ailibaba_html.IndexOf("jpg") < 0 && ailibaba_html.IndexOf("cdn.com/imgextra") < 0;
 			if (noImages)
 			{
@@ -556,7 +561,7 @@ namespace lansalor
 			bool hasAliImages = ailibaba_html.IndexOf("cdn.com/imgextra") > 0 || ailibaba_html.IndexOf("c.aliimg.com") > 0;
 			if (hasAliImages)
 			{
-				string pattern = "<ul(.|\\n)*(</ul>)+?";
+				string pattern = "<ul(.|\\n)*?(</ul>)+?";
 				MatchCollection matches = Regex.Matches(ailibaba_html, pattern, RegexOptions.IgnoreCase);
 				bool hasMatches = matches.Count > 0;
 				if (hasMatches)
@@ -582,7 +587,7 @@ namespace lansalor
 			bool hasImages = shtml.IndexOf("jfs") > 0 || shtml.IndexOf("360buyimg.com") > 0;
 			if (hasImages)
 			{
-				string pattern = "spec-items(.|\n)*(</ul>)?";
+				string pattern = "spec-items(.|\n)*?</ul>";
 				MatchCollection matches = Regex.Matches(shtml, pattern, RegexOptions.IgnoreCase);
 				bool hasMatches = matches.Count > 0;
 				if (hasMatches)
@@ -637,7 +642,7 @@ namespace lansalor
 				{
 					int length = matches[i].Value.Length;
 					length--;
-					bool isNewLink = length > 5 && ("1" + matches[i].Value).IndexOf("http") > 0 && visited.IndexOf(matches[i].Value.Substring(0, length)) < 1;
+					bool isNewLink = length > 5 && ("1" + matches[i].Value).IndexOf("http") > 0 && visited.IndexOf(matches[i].Value.Substring(0, length)) < 0;
 					if (isNewLink)
 					{
 						visited += matches[i].Value.Substring(0, length);
@@ -701,7 +706,7 @@ namespace lansalor
 
 		public bool Validatedata(string input)
 		{
-			return Regex.IsMatch(input, "http(s)?://([\\w+\\.])+[\\w-]+(//[\\w-.//?%&=]*)?");
+			return Regex.IsMatch(input, "http(s)?://([\\w+\\.])+[\\w-]+(//[\\w\\-.//?%&=]*)?");
 		}
 
 		public string get_itemid(string url)
@@ -1011,16 +1016,16 @@ namespace lansalor
 					break;
 				}
 			}
-			spec = (spec + Environment.NewLine).Replace("?", "");
-			spec = (spec + Environment.NewLine).Replace(":", "");
-			spec = (spec + Environment.NewLine).Replace(">", "");
-			spec = (spec + Environment.NewLine).Replace("|", "");
-			spec = (spec + Environment.NewLine).Replace("<", "");
-			spec = (spec + Environment.NewLine).Replace("\"", "");
-			spec = (spec + Environment.NewLine).Replace("\\", "");
-			spec = (spec + Environment.NewLine).Replace("/", "");
-			spec = (spec + Environment.NewLine).Replace("*", "");
-			return (spec + Environment.NewLine).Replace(":", "");
+			spec = spec.Replace("?", "");
+			spec = spec.Replace(":", "");
+			spec = spec.Replace(">", "");
+			spec = spec.Replace("|", "");
+			spec = spec.Replace("<", "");
+			spec = spec.Replace("\"", "");
+			spec = spec.Replace("\\", "");
+			spec = spec.Replace("/", "");
+			spec = spec.Replace("*", "");
+			return spec.Replace(":", "");
 		}
 	}
 }

@@ -101,9 +101,13 @@ namespace lansalor
             int i = chtext.IndexOf("\"productPrice\":\"") + 16;
             int ii = chtext.Length;
             int iii = ii - i;
-            if (i > 14)
+            if (i > 15)
             {
                 chtext = chtext.Substring(i, iii);
+            }
+            else
+            {
+                return null;
             }
             int t = 0;
             int l = chtext.IndexOf("\"");
@@ -234,9 +238,9 @@ namespace lansalor
                 {
                     m = brr123[c].Length;
                     s = shtml.IndexOf(brr123[c]);
-                    if (s < 1)
+                    if (s < 0)
                     {
-                        s = 0; s = s + m;
+                        s = 0;
                     }
                     else
                     {
@@ -315,7 +319,7 @@ namespace lansalor
                     name3 = itemid;
                 }
 
-                if (name3.Length > 10000)
+                if ((name3 ?? "").Length > 10000)
                 {
                     name3 = "";
                 }
@@ -363,6 +367,10 @@ namespace lansalor
             string cinema_img, Place_img;
 
             brr = itemhj(shtml, itemid0);
+            if (brr == null)
+            {
+                return false;
+            }
             arr = Regex.Split(brr[0], ",", RegexOptions.IgnoreCase);
             if (arr.Length == 1)
             {
@@ -394,7 +402,7 @@ namespace lansalor
                     sss9 = arr[ij];
                 }
                 cinema_img = A_zhutu(shtml0, arr[ij]);
-                sss4 = jpg_to_url(cinema_img, "_60x60", spt + "_" + arr0[ij]);
+                sss4 = jpg_to_url(cinema_img, "_60x60", spt + "_" + sss9);
 
                 if (sss4 != "" && sss4 != null)
                 {
@@ -625,7 +633,7 @@ namespace lansalor
         public string beiyong(string ailibaba_html, string url)
         {
             string Cmytj = ""; //保存图文图片
-            string suhtml = ailibaba_html;
+            string suhtml = "";
 
             if (ailibaba_html.IndexOf("jpg") < 0 && ailibaba_html.IndexOf("cdn.com/imgextra") < 0)
             {
@@ -636,7 +644,7 @@ namespace lansalor
             if (ailibaba_html.IndexOf("cdn.com/imgextra") > 0 || ailibaba_html.IndexOf("c.aliimg.com") > 0)
             {
 
-                string content3 = @"<ul(.|\n)*(</ul>)+?";
+                string content3 = @"<ul(.|\n)*?(</ul>)+?";
                 MatchCollection matches3 = Regex.Matches(ailibaba_html, content3, RegexOptions.IgnoreCase);
                 if (matches3.Count > 0)
                 {
@@ -709,7 +717,7 @@ namespace lansalor
                 {
                     int kr = matches3[i].Value.Length;
                     kr = kr - 1;
-                    if (kr > 5 && ("1" + matches3[i].Value).IndexOf("http") > 0 && suhtml.IndexOf(matches3[i].Value.Substring(0, kr)) < 1)
+                    if (kr > 5 && ("1" + matches3[i].Value).IndexOf("http") > 0 && suhtml.IndexOf(matches3[i].Value.Substring(0, kr)) < 0)
                     {
                         suhtml = suhtml + matches3[i].Value.Substring(0, kr);
 
@@ -788,7 +796,7 @@ namespace lansalor
 
         public bool Validatedata(string input)
         {
-            return Regex.IsMatch(input, @"http(s)?://([\w+\.])+[\w-]+(//[\w-.//?%&=]*)?");
+            return Regex.IsMatch(input, @"http(s)?://([\w+\.])+[\w-]+(//[\w\-.//?%&=]*)?");
         }
         public string get_itemid(string url)
         {
@@ -1078,16 +1086,16 @@ namespace lansalor
                     break;
                 }
             }
-            ss = (ss + Environment.NewLine).Replace("?", "");
-            ss = (ss + Environment.NewLine).Replace(":", "");
-            ss = (ss + Environment.NewLine).Replace(">", "");
-            ss = (ss + Environment.NewLine).Replace("|", "");
-            ss = (ss + Environment.NewLine).Replace("<", "");
-            ss = (ss + Environment.NewLine).Replace("\"", "");
-            ss = (ss + Environment.NewLine).Replace(@"\", "");
-            ss = (ss + Environment.NewLine).Replace(@"/", "");
-            ss = (ss + Environment.NewLine).Replace(@"*", "");
-            ss = (ss + Environment.NewLine).Replace(@":", "");
+            ss = ss.Replace("?", "");
+            ss = ss.Replace(":", "");
+            ss = ss.Replace(">", "");
+            ss = ss.Replace("|", "");
+            ss = ss.Replace("<", "");
+            ss = ss.Replace("\"", "");
+            ss = ss.Replace(@"\", "");
+            ss = ss.Replace(@"/", "");
+            ss = ss.Replace(@"*", "");
+            ss = ss.Replace(@":", "");
 
             return ss;
         }

@@ -90,9 +90,13 @@ namespace lansalor
             int satrt = chtext.IndexOf("\"productPrice\":\"") + 16;
             int rc = chtext.Length;
             int zf = rc - satrt;
-            if (satrt > 14)
+            if (satrt > 15)
             {
                 chtext = chtext.Substring(satrt,zf);
+            }
+            else
+            {
+                return null;
             }
             satrt = 0;
             rc = chtext.IndexOf("\"");
@@ -203,7 +207,7 @@ namespace lansalor
                 {
                     bl = ll20[ii].Length;
                     cl = shtml.IndexOf(ll20[ii]);
-                    if (cl < 1) { cl = 0; cl = cl + bl; } else { cl = cl + bl; }
+                    if (cl < 0) { cl = 0; } else { cl = cl + bl; }
                     dl = shtml.Length;
                     if (dl - cl > 0)
                     {
@@ -306,7 +310,7 @@ namespace lansalor
                
                         ys = cs;
                 }
-                if (ys.Length > 10000)
+                if ((ys ?? "").Length > 10000)
                 {
                     ys = "";
                 }
@@ -346,6 +350,8 @@ namespace lansalor
             pub.fie_name = null;
             A0daohang ddss = new A0daohang();
             string[] itemli = itemhj(shtml, get_itemid(url));
+            if (itemli == null)
+            { return false; }
             string[] s_itemid = Regex.Split(itemli[0], ",", RegexOptions.IgnoreCase);
             if (s_itemid.Length ==1)
             {
@@ -369,7 +375,7 @@ namespace lansalor
                 string s_yansezc = yschoose(s_itemid, s_color, s_itemid[i]);
                 if(s_yansezc.Length > 200){s_yansezc=s_itemid[i];}
                 string zt = A_zhutu(shtml2, s_kuaiid[i]);
-                string jpg_ztn = jpg_to_url(zt, "_40x40",itemid22 +"_" + s_color[i]);
+                string jpg_ztn = jpg_to_url(zt, "_40x40",itemid22 +"_" + s_yansezc);
                 if (jpg_ztn != "" && jpg_ztn!=null)
                 {
                     if (jpg_zt == null)
@@ -512,7 +518,7 @@ namespace lansalor
         public string beiyong(string ailibaba_html, string url)
         {
             string xp1 = "";
-            string aa = ailibaba_html;
+            string aa = "";
             
             if (ailibaba_html.IndexOf("jpg") < 0 && ailibaba_html.IndexOf("cdn.com/imgextra") < 0)
             {
@@ -523,7 +529,7 @@ namespace lansalor
             if (ailibaba_html.IndexOf("cdn.com/imgextra") > 0 || ailibaba_html.IndexOf("c.aliimg.com") > 0)
             {
 
-                string wzz = "<ul(.|\\n)*(</ul>)+?";
+                string wzz = "<ul(.|\\n)*?(</ul>)+?";
                 MatchCollection mcc;
                 mcc = Regex.Matches(ailibaba_html, wzz, RegexOptions.IgnoreCase);
 
@@ -626,7 +632,7 @@ namespace lansalor
         }
         public bool Validatedata(string input)
         {
-            return Regex.IsMatch(input, "http(s)?://([\\w+\\.])+[\\w-]+(//[\\w-.//?%&=]*)?");
+            return Regex.IsMatch(input, "http(s)?://([\\w+\\.])+[\\w-]+(//[\\w\\-.//?%&=]*)?");
         }
         public string get_itemid(string url)
         {
@@ -857,16 +863,16 @@ namespace lansalor
                     break;
                 }
             }
-            cs = (cs + System.Environment.NewLine).Replace("?", "");
-            cs = (cs + System.Environment.NewLine).Replace(":", "");
-            cs = (cs + System.Environment.NewLine).Replace(">", "");
-            cs = (cs + System.Environment.NewLine).Replace("|", "");
-            cs = (cs + System.Environment.NewLine).Replace("<", "");
-            cs = (cs + System.Environment.NewLine).Replace("\"", "");
-            cs = (cs + System.Environment.NewLine).Replace("\\", "");
-            cs = (cs + System.Environment.NewLine).Replace("/", "");
-            cs = (cs + System.Environment.NewLine).Replace("*", "");
-            cs = (cs + System.Environment.NewLine).Replace(":", "");
+            cs = cs.Replace("?", "");
+            cs = cs.Replace(":", "");
+            cs = cs.Replace(">", "");
+            cs = cs.Replace("|", "");
+            cs = cs.Replace("<", "");
+            cs = cs.Replace("\"", "");
+            cs = cs.Replace("\\", "");
+            cs = cs.Replace("/", "");
+            cs = cs.Replace("*", "");
+            cs = cs.Replace(":", "");
             return cs;
         }
     }

@@ -127,9 +127,13 @@ namespace lansalor
             int ChtextLeng = chtext.Length;
 
             int num4 = ChtextLeng - fcpartNumberNum;
-            if (fcpartNumberNum > 14)
+            if (fcpartNumberNum > 15)
             {
                 chtext = chtext.Substring(fcpartNumberNum, num4);
+            }
+            else
+            {
+                return null;
             }
 
             fcpartNumberNum = 0;
@@ -286,9 +290,9 @@ namespace lansalor
                 {
                     bflen = bfqx[i].Length;
                     bfcds = shtml.IndexOf(bfqx[i]);
-                    if (bfcds < 1)
+                    if (bfcds < 0)
                     {
-                        bfcds = 0; bfcds = bfcds + bflen;
+                        bfcds = 0;
                     }
                     else
                     {
@@ -457,6 +461,10 @@ namespace lansalor
             {
                 myarr = itemhj(shtml, get_itemid(url));
             }
+            if (myarr == null)
+            {
+                return false;
+            }
 
 
 
@@ -510,7 +518,7 @@ namespace lansalor
 
 
                 string A_zhutu_html = A_zhutu(html_neirong, item_weba[i]);
-                string A_zhutu_stext = jpg_to_url(A_zhutu_html, "", sku_cc + "_" + item_name[i]);
+                string A_zhutu_stext = jpg_to_url(A_zhutu_html, "", sku_cc + "_" + skuys);
 
 
 
@@ -730,7 +738,7 @@ namespace lansalor
         {
 
             string pipei = "";
-            string dai_cs = ailibaba_html;
+            string dai_cs = "";
             if (ailibaba_html.IndexOf("jpg") < 0 && ailibaba_html.IndexOf("cdn.com/imgextra") < 0)
             {
                 pipei = "";
@@ -739,7 +747,7 @@ namespace lansalor
 
             if (ailibaba_html.IndexOf("cdn.com/imgextra") > 0 || ailibaba_html.IndexOf("c.aliimg.com") > 0)
             {
-                string patt1 = "<ul(.|\\n)*(</ul>)+?";
+                string patt1 = "<ul(.|\\n)*?(</ul>)+?";
                 MatchCollection mt1 = Regex.Matches(ailibaba_html, patt1, RegexOptions.IgnoreCase);
                 if (mt1.Count > 0)
                 {
@@ -873,7 +881,7 @@ namespace lansalor
 
         public bool Validatedata(string input)
         {
-            return Regex.IsMatch(input, @"http(s)?://([\w+\.])+[\w-]+(//[\w-.//?%&=]*)?");
+            return Regex.IsMatch(input, @"http(s)?://([\w+\.])+[\w-]+(//[\w\-.//?%&=]*)?");
         }
 
 
@@ -1144,16 +1152,16 @@ namespace lansalor
                 }
             }
 
-            SkuStr = (SkuStr + Environment.NewLine).Replace("?", "");
-            SkuStr = (SkuStr + Environment.NewLine).Replace(":", "");
-            SkuStr = (SkuStr + Environment.NewLine).Replace(">", "");
-            SkuStr = (SkuStr + Environment.NewLine).Replace("|", "");
-            SkuStr = (SkuStr + Environment.NewLine).Replace("<", "");
-            SkuStr = (SkuStr + Environment.NewLine).Replace("\"", "");
-            SkuStr = (SkuStr + Environment.NewLine).Replace("\\", "");
-            SkuStr = (SkuStr + Environment.NewLine).Replace("/", "");
-            SkuStr = (SkuStr + Environment.NewLine).Replace("*", "");
-            SkuStr = (SkuStr + Environment.NewLine).Replace(":", "");
+            SkuStr = SkuStr.Replace("?", "");
+            SkuStr = SkuStr.Replace(":", "");
+            SkuStr = SkuStr.Replace(">", "");
+            SkuStr = SkuStr.Replace("|", "");
+            SkuStr = SkuStr.Replace("<", "");
+            SkuStr = SkuStr.Replace("\"", "");
+            SkuStr = SkuStr.Replace("\\", "");
+            SkuStr = SkuStr.Replace("/", "");
+            SkuStr = SkuStr.Replace("*", "");
+            SkuStr = SkuStr.Replace(":", "");
 
             return SkuStr;
         }

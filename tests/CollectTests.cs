@@ -79,9 +79,32 @@ namespace lansalor.Tests
         public void DydhListsEveryColoursPicturesOnce()
         {
             A0daohang daohang = new A0daohang();
-            Assert.True(daohang.dydh(daohang.GetHttp(Link), Link));
+            string page = daohang.GetHttp(Link);
+            Assert.True(daohang.dydh(page, Link));
             Assert.Equal(Links, pub.fie_ddr);
             Assert.Equal(Names, pub.fie_name);
+            // the colour list on one line, and a colour's name holding a character no file name may hold
+            Assert.True(daohang.dydh(page.Replace("\n", "").Replace("title=\"红色\"", "title=\"红/白\""), Link));
+            Assert.Equal(Links, pub.fie_ddr);
+            Assert.Equal(Names.Select(name => name.Replace("红色", "红白")), pub.fie_name);
+        }
+
+        [Fact]
+        public void DydhFindsNothingOnAnEmptyPageOfEveryShop()
+        {
+            A0daohang daohang = new A0daohang();
+            foreach (string link in new[] { Link, "http://item.jd.com/1000001.html", "http://item.yhd.com/item/1000001", "http://www.vip.com/detail-100-1000001.html" })
+            {
+                Assert.False(daohang.dydh("", link));
+                Assert.Null(pub.fie_ddr);
+            }
+        }
+
+        [Fact]
+        public void JdVariantListStartsWithThePagesOwnSku()
+        {
+            string page = "colorSize: [{\"Color\":\"红色经典款\",\"Size\":\"XL\",\"SkuId\":1234567},{\"Color\":\"蓝色\",\"Size\":\"XL\",\"SkuId\":1234568}],                warestatus";
+            Assert.Equal(new[] { "1234568,1234567", "蓝色,红色经典款" }, new A2jditem().itemhj(page, "1234568"));
         }
 
         [Fact]
