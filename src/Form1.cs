@@ -15,6 +15,7 @@ namespace lansalor
         private string showmulu = "";
         private string itemid = "";
         private int finishFileCount;
+        private int failFileCount;
         private int int100;
         public int process_start = 0;
         public int process_tol = 0;
@@ -199,8 +200,12 @@ namespace lansalor
             string str = "";
             string str_day = "";
             string ststr = "";
-            System.IO.File.WriteAllText(@"d:\text.txt", newtext, System.Text.Encoding.GetEncoding("gbk"));
-            System.Diagnostics.Process.Start(@"d:\text.txt");
+            try
+            {
+                System.IO.File.WriteAllText(@"d:\text.txt", newtext, System.Text.Encoding.GetEncoding("gbk"));
+                System.Diagnostics.Process.Start(@"d:\text.txt");
+            }
+            catch { }
             if (tb1.Text.IndexOf("1688.com") > 0)
             {
                 string strRegex = "<i.*图片可放大.*</i>(.|\\n)*(</ul>)+?";
@@ -304,7 +309,7 @@ namespace lansalor
             {
                 //建立目录
                 try { Directory.CreateDirectory(str); }
-                catch { }
+                catch { MessageBox.Show("目录路径错误！"); }
             }
         }
         public string neirong_GetHttpWebRequest(string newtext)// 识别页面内容中的图片链接
@@ -321,7 +326,7 @@ namespace lansalor
                 {
                     int j = mat[i].Value.Length;
                     j--;
-                    if (j > 5 && ("1" + mat[i].Value).IndexOf("http") > 0 && get.IndexOf(mat[i].Value.Substring(0, j)) < 1)
+                    if (j > 5 && ("1" + mat[i].Value).IndexOf("http") > 0 && get.IndexOf(mat[i].Value.Substring(0, j)) < 0)
                     {
                         get += mat[i].Value.Substring(0, j);
                         str2 = mat[i].Value.Substring(0, j);
@@ -341,7 +346,7 @@ namespace lansalor
         }
         public bool Validatedata(string input)
         {
-            return Regex.IsMatch(input, @"http(s)?://([\w+\.])+[\w-]+(//[\w-.//?%&=]*)?");
+            return Regex.IsMatch(input, @"http(s)?://([\w+\.])+[\w-]+(//[\w\-.//?%&=]*)?");
         }
         public string jpgtourl(string newtext)// 字符串中的图片链接 
         {
@@ -481,10 +486,10 @@ namespace lansalor
         }
         private void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)//下载完成事件
         {
-            finishFileCount++;
+            if (e.Error != null) { failFileCount++; } else { finishFileCount++; }
             if (int100 > 0)
             {
-                if (finishFileCount >= int100)
+                if (finishFileCount + failFileCount >= int100)
                 {
                     bt3.Text = "采集";
                     if (finishFileCount * 100 / int100 < 100)
@@ -698,6 +703,7 @@ namespace lansalor
             if (bt3.Text == "...") { MessageBox.Show("操作频繁或程序正在下载，请稍后再试！"); return; }
             bt3.Text = "采集";
             finishFileCount = 0;
+            failFileCount = 0;
             string url = tb1.Text;
             if (tb2.Text == "") { MessageBox.Show("选择保存路径！"); }
             try { checkpath(tb2.Text); }
@@ -735,6 +741,7 @@ namespace lansalor
                     break;
                 }
             }
+            fs.Close();
             return strDate;
         }
         private void Form1_Load_1(object sender, EventArgs e)

@@ -133,6 +133,22 @@ namespace lansalor.Tests
         }
 
         [Fact]
+        public void APictureThatFailsToDownloadIsNotCountedAsSaved()
+        {
+            StandIns.Clear();
+            StandIns.Store(Path.Combine(StandIns.Home, "save"));
+            string link = Shop.Link(Shop.Single, Shop.Single.Colours[0]);
+            using (Boxes boxes = new Boxes(text => text == Expiry ? "Ignore" : text.StartsWith("是否打开下载目录") ? "No" : "OK"))
+            using (Form1 form = Window.Open())
+            {
+                form.Find<TextBox>("tb1").Text = link;
+                form.yijianxiazai(new A0daohang().GetHttp(link), link, "");
+                Assert.True(Window.Pump(() => form.Find<Label>("lb5").Text.StartsWith(" 下载完毕")));
+                Assert.Equal(" 下载完毕！5/6", form.Find<Label>("lb5").Text);
+            }
+        }
+
+        [Fact]
         public void RetryAtTheExpiryPromptSkipsThatPicture()
         {
             StandIns.Clear();

@@ -1,7 +1,8 @@
 // Stand-in for the Suning shop's web site: product.suning.com, www.suning.com and the picture hosts *.suning.cn.
 // It answers, from the products held below, the addresses that the program's A3suning and A0daohang read:
 // the product pages, the shop list with the vendor code, the item information with the description, and the
-// pictures (small blank images, a colour of their own each). Any other address of the shop gets 404.
+// pictures (small blank images, a colour of their own each). Any other address of the shop gets 404, as does a
+// picture that a product's description shows and the shop no longer holds (Gone).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -25,13 +26,15 @@ namespace standin
             public string Vendor, Title, StoreId = "10052", CatalogId = "10051";
             public Colour[] Colours;
             public Product Advertised; // another product that its description links to
+            public string Gone; // a picture that its description shows and the shop no longer holds
         }
 
         public static readonly Product Single = new Product
         {
             Vendor = "0070084902",
             Title = "便携保温杯",
-            Colours = new[] { new Colour { Id = "807406399", Name = "白色" } }
+            Colours = new[] { new Colour { Id = "807406399", Name = "白色" } },
+            Gone = "http://uimgproxy.suning.cn/uimg/sop/commodity/0070084902_807406399_detail_02.jpg"
         };
 
         public static readonly Product TwoColours = new Product
@@ -128,6 +131,10 @@ namespace standin
             foreach (string picture in Description(product, colour))
             {
                 detail += "<p><img src=\"" + picture + "\"></p>";
+            }
+            if (product.Gone != null)
+            {
+                detail += "<p><img src=\"" + product.Gone + "\"></p>";
             }
             if (product.Advertised != null)
             {
