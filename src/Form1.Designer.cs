@@ -103,7 +103,7 @@ namespace lansalor
             this.tb2.Name = "tb2";
             this.tb2.Size = new System.Drawing.Size(361, 21);
             this.tb2.TabIndex = 100;
-            this.tb2.TextChanged += new System.EventHandler(this.tb2_chage);
+            this.tb2.TextChanged += new System.EventHandler(this.tb2_TextChanged);
             // 
             // bt2
             // 

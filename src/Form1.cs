@@ -16,7 +16,7 @@ namespace lansalor
         private string itemid = "";
         private int finishFileCount;
         private int failFileCount;
-        private int int100;
+        private int totalFileCount;
         public int process_start = 0;
         public int process_tol = 0;
         public Form1()
@@ -164,7 +164,7 @@ namespace lansalor
                 creat_path(savepath);
                 if (pub.fie_ddr.Length > 1)
                 {
-                    int100 = pub.fie_ddr.Length;
+                    totalFileCount = pub.fie_ddr.Length;
                     prgb1.Visible = true;
                     for (int i = 0; i < pub.fie_ddr.Length; i++)
                     {
@@ -372,7 +372,7 @@ namespace lansalor
                             System.Text.RegularExpressions.MatchCollection mat2 = System.Text.RegularExpressions.Regex.Matches(jpgtofilename(s), strRegex, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                             if (mat2.Count > 0)
                             {
-                                strRegex = mat2[0].Value.ToString() + "jjjjjjj";
+                                strRegex = mat2[0].Value + "jjjjjjj";
                                 if (strRegex.IndexOf("Q90") >= 0 || strRegex.IndexOf("x") >= 0 || strRegex.IndexOf("jpg") >= 0) { s = s.Replace(mat2[0].Value, "."); }
                             }
                             int s5 = jpgtofilename(s).Length;
@@ -418,15 +418,13 @@ namespace lansalor
             }
             return str2;
         }
-        public void DownloadFileas(string address, string fileName, string sunpath)//后台下载文件
+        public void DownloadFileas(string address, string fileName, string savepath)//后台下载文件
         {
-            string str1 = null;
             System.Net.WebClient webClient1;
-            str1 = address;
-            string kk = sunpath + "\\" + fileName;
-            kk = kk.Replace("\\\\", "\\");
-            kk = kk.Replace("\\\\", "\\");
-            if (!IsInsideFolder(sunpath, kk))
+            string filePath = savepath + "\\" + fileName;
+            filePath = filePath.Replace("\\\\", "\\");
+            filePath = filePath.Replace("\\\\", "\\");
+            if (!IsInsideFolder(savepath, filePath))
             {
                 return;
             }
@@ -447,27 +445,27 @@ namespace lansalor
                 else if (result1 == DialogResult.Ignore)
                 {
                     MessageBox.Show("点击了按钮”忽略“，下载文件可能不完整（最多下载6张）");
-                    if (finishFileCount <= int100)
+                    if (finishFileCount <= totalFileCount)
                     {
                         webClient1 = new System.Net.WebClient();
-                        if (("1" + kk + "{tld}").IndexOf("version.ini{tld}") <= 0)
+                        if (("1" + filePath + "{tld}").IndexOf("version.ini{tld}") <= 0)
                         {
                             webClient1.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(OnDownloadFileCompleted);
                         }
-                        webClient1.DownloadFileAsync(new Uri(str1), kk);
+                        webClient1.DownloadFileAsync(new Uri(address), filePath);
                     }
                 }
             }
             else
             {
-                if (finishFileCount <= int100)
+                if (finishFileCount <= totalFileCount)
                 {
                     webClient1 = new System.Net.WebClient();
-                    if (("1" + kk + "{tld}").IndexOf("version.ini{tld}") <= 0)
+                    if (("1" + filePath + "{tld}").IndexOf("version.ini{tld}") <= 0)
                     {
                         webClient1.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(OnDownloadFileCompleted);
                     }
-                    webClient1.DownloadFileAsync(new Uri(str1), kk);
+                    webClient1.DownloadFileAsync(new Uri(address), filePath);
                 }
             }
         }
@@ -487,20 +485,20 @@ namespace lansalor
         private void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)//下载完成事件
         {
             if (e.Error != null) { failFileCount++; } else { finishFileCount++; }
-            if (int100 > 0)
+            if (totalFileCount > 0)
             {
-                if (finishFileCount + failFileCount >= int100)
+                if (finishFileCount + failFileCount >= totalFileCount)
                 {
                     bt3.Text = "采集";
-                    if (finishFileCount * 100 / int100 < 100)
+                    if (finishFileCount * 100 / totalFileCount < 100)
                     {
-                        prgb1.Value = finishFileCount * 100 / int100;
+                        prgb1.Value = finishFileCount * 100 / totalFileCount;
                     }
-                    lb5.Text = " 下载完毕！" + finishFileCount.ToString() + "/" + int100.ToString();
+                    lb5.Text = " 下载完毕！" + finishFileCount.ToString() + "/" + totalFileCount.ToString();
                     string datapath = tb2.Text;
                     A0daohang getwebadd = new A0daohang();
                     datapath = datapath + "\\" + getwebadd.base_item_id(tb1.Text);
-                    if (finishFileCount > 0 && finishFileCount - int100 < 1)
+                    if (finishFileCount > 0 && finishFileCount - totalFileCount < 1)
                     {
                         if (MessageBox.Show("是否打开下载目录\n\n" + datapath, "下载完成！", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -512,7 +510,7 @@ namespace lansalor
                 }
                 else
                 {
-                    if (int100 - finishFileCount <= 2)
+                    if (totalFileCount - finishFileCount <= 2)
                     {
                         bt3.Text = "采集";
                     }
@@ -520,11 +518,11 @@ namespace lansalor
                     {
                         bt3.Text = "...";
                     }
-                    if (finishFileCount * 100 / int100 < 100)
+                    if (finishFileCount * 100 / totalFileCount < 100)
                     {
-                        prgb1.Value = finishFileCount * 100 / int100;
+                        prgb1.Value = finishFileCount * 100 / totalFileCount;
                     }
-                    lb5.Text = "已经转入后台下载：" + "完成文件下载" + finishFileCount.ToString() + "/" + int100.ToString();
+                    lb5.Text = "已经转入后台下载：" + "完成文件下载" + finishFileCount.ToString() + "/" + totalFileCount.ToString();
                 }
             }
         }
@@ -584,49 +582,49 @@ namespace lansalor
         private string lansalorurllong(string url)
         {
             Uri u = new Uri(url);
-            HttpWebRequest u1 = (HttpWebRequest)HttpWebRequest.Create(u);
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(u);
             //设置登录超时时间60秒
-            u1.Timeout = 60000;
+            request.Timeout = 60000;
             //设置客户端代理类型
-            u1.UserAgent = @"User-Agent:Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705";
-            u1.Accept = @"*/*";
-            u1.KeepAlive = true;
-            u1.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
+            request.UserAgent = @"User-Agent:Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705";
+            request.Accept = @"*/*";
+            request.KeepAlive = true;
+            request.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
 
-            HttpWebResponse u2 = (HttpWebResponse)u1.GetResponse();
+            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             //注意此处使用的是GetResponseStream方式，显然比WebClient要快
-            Stream s = u2.GetResponseStream();
-            StreamReader u0 = new StreamReader(s, Encoding.GetEncoding("gbk"));
+            Stream s = response.GetResponseStream();
+            StreamReader reader = new StreamReader(s, Encoding.GetEncoding("gbk"));
             string st;
 
-            st = u0.ReadToEnd();
-            u0.Close();
+            st = reader.ReadToEnd();
+            reader.Close();
             s.Close();
-            u2.Close();
+            response.Close();
             return st;
         }
         private string lansalorurl(string url)
         {
             Uri u = new Uri(url);
-            HttpWebRequest u1 = (HttpWebRequest)HttpWebRequest.Create(u);
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(u);
             //设置登录超时时间10秒
-            u1.Timeout = 10000;
+            request.Timeout = 10000;
             //设置客户端代理类型
-            u1.UserAgent = @"User-Agent:Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705";
-            u1.Accept = @"*/*";
-            u1.KeepAlive = true;
-            u1.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
+            request.UserAgent = @"User-Agent:Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705";
+            request.Accept = @"*/*";
+            request.KeepAlive = true;
+            request.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
 
-            HttpWebResponse u2 = (HttpWebResponse)u1.GetResponse();
+            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             //注意此处使用的是GetResponseStream方式，显然比WebClient要快
-            Stream s = u2.GetResponseStream();
-            StreamReader u0 = new StreamReader(s, Encoding.GetEncoding("gbk"));
+            Stream s = response.GetResponseStream();
+            StreamReader reader = new StreamReader(s, Encoding.GetEncoding("gbk"));
             string st;
 
-            st = u0.ReadToEnd();
-            u0.Close();
+            st = reader.ReadToEnd();
+            reader.Close();
             s.Close();
-            u2.Close();
+            response.Close();
 
             return st;
         }
@@ -640,25 +638,25 @@ namespace lansalor
             string strResult = "";
             //打开请求url
             Uri u = new Uri(url);
-            HttpWebRequest u1 = (HttpWebRequest)HttpWebRequest.Create(u);
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(u);
             //设置登录超时时间10秒
-            u1.Timeout = 10000;
+            request.Timeout = 10000;
             //设置客户端代理类型
-            u1.UserAgent = @"User-Agent:Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705";
-            u1.Accept = @"*/*";
-            u1.KeepAlive = true;
-            u1.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
+            request.UserAgent = @"User-Agent:Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705";
+            request.Accept = @"*/*";
+            request.KeepAlive = true;
+            request.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
 
-            HttpWebResponse u2 = (HttpWebResponse)u1.GetResponse();
+            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             //注意此处使用的是GetResponseStream方式，显然比WebClient要快
-            Stream s = u2.GetResponseStream();
-            StreamReader u0 = new StreamReader(s, Encoding.GetEncoding("gbk"));//gb2312
+            Stream s = response.GetResponseStream();
+            StreamReader reader = new StreamReader(s, Encoding.GetEncoding("gbk"));//gb2312
             string st;
-            st = u0.ReadToEnd();
+            st = reader.ReadToEnd();
             strResult = st;
-            u0.Close();
+            reader.Close();
             s.Close();
-            u2.Close();
+            response.Close();
             return cheackneirong(strResult); ;
         }
         public static string Reader_Html(string url, Encoding bm)
@@ -793,7 +791,7 @@ namespace lansalor
         {//生成图片归类文件夹
             if (tb2change) { tb2.Text = readandsavepath("3", tb2.Text, "GB2312"); tb2change = false; }
             int iii1 = 0, iii2 = 0;
-            string strff = tb1.Text.ToString();
+            string strff = tb1.Text;
             string str2 = strff;
             if (str2.Length > 500) { str2 = str2.Substring(0, 499); }
             if (str2.IndexOf("http://detail.1688.com/offer/") >= 0)
@@ -889,7 +887,7 @@ namespace lansalor
                     mo.Dispose();
                 }
             }
-            return cpuInfo.ToString();
+            return cpuInfo;
         }
         public string GetHardDiskID()
         {
@@ -944,7 +942,7 @@ namespace lansalor
             tb1.Text = "";
         }
         private bool tb2change = false;
-        private void tb2_chage(object sender, EventArgs e)
+        private void tb2_TextChanged(object sender, EventArgs e)
         {
             tb2change = true;
         }

@@ -21,16 +21,16 @@ namespace lansalor
         }
         private static string GetHttp(string url, Encoding coding)
         {
-            HttpWebRequest u1 = (HttpWebRequest)WebRequest.Create(new Uri(url));
-            u1.Timeout = 10000;
-            u1.UserAgent = @"User-Agent:Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705";
-            u1.Accept = @"*/*";
-            u1.KeepAlive = true;
-            u1.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
-            using (HttpWebResponse u2 = (HttpWebResponse)u1.GetResponse())
-            using (StreamReader u0 = new StreamReader(u2.GetResponseStream(), coding))
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
+            request.Timeout = 10000;
+            request.UserAgent = @"User-Agent:Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705";
+            request.Accept = @"*/*";
+            request.KeepAlive = true;
+            request.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), coding))
             {
-                return u0.ReadToEnd();
+                return reader.ReadToEnd();
             }
         }
     }
