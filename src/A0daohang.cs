@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.IO;
 using System.Diagnostics;
-using lansalor;
 
 
 namespace lansalor
@@ -260,64 +259,64 @@ namespace lansalor
         /// <returns></returns>
         public string get_baselink(string url)
         {
-            string baseaaaa = null;
+            string baselink = null;
             if (url.IndexOf("http://detail.1688.com/offer/") >= 0)
             {
                 A1ali1688 a1ali1688 = new A1ali1688();
-                baseaaaa = baseaaaa = a1ali1688.get_baselink(url);
+                baselink = a1ali1688.get_baselink(url);
 
             }
             else if (url.IndexOf("item.taobao.com") >= 0)
             {
 
                 A1alitaobao a1alitaobao = new A1alitaobao();
-                baseaaaa = baseaaaa = a1alitaobao.get_baselink(url);
+                baselink = a1alitaobao.get_baselink(url);
             }
             else if (url.IndexOf("detail.tmall.com") >= 0)
             {
 
                 A1alitamll a1alitamll = new A1alitamll();
-                baseaaaa = baseaaaa = a1alitamll.get_baselink(url);
+                baselink = a1alitamll.get_baselink(url);
             }
             else if (url.IndexOf("aliexpress.com") >= 0)
             {
                 A0aliexpress aaliexpress = new A0aliexpress();
-                baseaaaa = baseaaaa = aaliexpress.get_baselink(url);
+                baselink = aaliexpress.get_baselink(url);
 
             }
             else if (url.IndexOf("item.jd.com") >= 0)
             {
                 A2jditem a2jditem = new A2jditem();
 
-                baseaaaa = baseaaaa = a2jditem.get_baselink(url);
+                baselink = a2jditem.get_baselink(url);
             }
             else if (url.IndexOf("suning.com") >= 0)
             {
                 A3suning asuning = new A3suning();
 
-                baseaaaa = baseaaaa = asuning.get_baselink(url);
+                baselink = asuning.get_baselink(url);
             }
             else if (url.IndexOf("yhd.com") >= 0)
             {
 
                 A4yhd ayhd = new A4yhd();
 
-                baseaaaa = baseaaaa = ayhd.get_baselink(url);
+                baselink = ayhd.get_baselink(url);
             }
             else if (url.IndexOf("vip.com") >= 0)
             {
 
                 A5vip avip = new A5vip();
-                baseaaaa = avip.get_baselink(url);
+                baselink = avip.get_baselink(url);
             }
             else
             {
-                baseaaaa = null;
+                baselink = null;
             }
 
 
 
-            return baseaaaa;
+            return baselink;
         }
 
         public void swte(string shtml, string name)
@@ -340,45 +339,45 @@ namespace lansalor
             if (url.IndexOf("http://detail.1688.com/offer/") >= 0)
             {
                 A1ali1688 a1ali1688 = new A1ali1688();
-                itemid = itemid = a1ali1688.get_itemid(url);
+                itemid = a1ali1688.get_itemid(url);
 
             }
             else if (url.IndexOf("item.taobao.com") >= 0)
             {
 
                 A1alitaobao a1alitaobao = new A1alitaobao();
-                itemid = itemid = a1alitaobao.get_itemid(url);
+                itemid = a1alitaobao.get_itemid(url);
             }
             else if (url.IndexOf("detail.tmall.com") >= 0)
             {
 
                 A1alitamll a1alitamll = new A1alitamll();
-                itemid = itemid = a1alitamll.get_itemid(url);
+                itemid = a1alitamll.get_itemid(url);
             }
             else if (url.IndexOf("aliexpress.com") >= 0)
             {
                 A0aliexpress aaliexpress = new A0aliexpress();
-                itemid = itemid = aaliexpress.get_itemid(url);
+                itemid = aaliexpress.get_itemid(url);
 
             }
             else if (url.IndexOf("item.jd.com") >= 0)
             {
                 A2jditem a2jditem = new A2jditem();
 
-                itemid = itemid = a2jditem.get_itemid(url);
+                itemid = a2jditem.get_itemid(url);
             }
             else if (url.IndexOf("suning.com") >= 0)
             {
                 A3suning asuning = new A3suning();
 
-                itemid = itemid = asuning.get_itemid(url);
+                itemid = asuning.get_itemid(url);
             }
             else if (url.IndexOf("yhd.com") >= 0)
             {
 
                 A4yhd ayhd = new A4yhd();
 
-                itemid = itemid = ayhd.get_itemid(url);
+                itemid = ayhd.get_itemid(url);
             }
             else if (url.IndexOf("vip.com") >= 0)
             {

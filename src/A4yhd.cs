@@ -11,7 +11,7 @@ namespace lansalor
     {
         public string http_title(string chtext)
         {
-            return tiqu(chtext, "<title>{tld}", "</title>"); ;
+            return tiqu(chtext, "<title>{tld}", "</title>");
         }
 		   public string fcpartNumber(string chtext)
         {
@@ -687,7 +687,7 @@ namespace lansalor
             string newpath = null;
             string itemid = get_itemid(url);
             string domain_na = null;
-            domain_na = get_baselink(url); ;
+            domain_na = get_baselink(url);
             newpath = path_df + "\\" + domain_na + "_" + itemid + "\\";
             newpath = newpath.Replace("\\\\", "\\");
             newpath = newpath.Replace("\\\\", "\\");

@@ -657,7 +657,7 @@ namespace lansalor
             reader.Close();
             s.Close();
             response.Close();
-            return cheackneirong(strResult); ;
+            return cheackneirong(strResult);
         }
         public static string Reader_Html(string url, Encoding bm)
         {
@@ -665,7 +665,7 @@ namespace lansalor
             string myPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             myPath = myPath + @"\st3.laodi";
             client.DownloadFile(url, myPath);
-            string neirong = File.ReadAllText(myPath, bm); ;
+            string neirong = File.ReadAllText(myPath, bm);
             return neirong;
         }
         private void Form1_Load(object sender, EventArgs e)
