@@ -227,17 +227,17 @@ namespace lansalor
         }
         public string tiqu(string shtml, string bfji, string btji)
         {
-            string[] brr123;
+            string[] marks;
             int c, m, s;
             int t;
 
-            brr123 = Regex.Split(bfji, "{tld}", RegexOptions.IgnoreCase);
-            for (c = 0; c < brr123.Length; c++)
+            marks = Regex.Split(bfji, "{tld}", RegexOptions.IgnoreCase);
+            for (c = 0; c < marks.Length; c++)
             {
-                if (brr123[c] != "")
+                if (marks[c] != "")
                 {
-                    m = brr123[c].Length;
-                    s = shtml.IndexOf(brr123[c]);
+                    m = marks[c].Length;
+                    s = shtml.IndexOf(marks[c]);
                     if (s < 0)
                     {
                         s = 0;
@@ -255,13 +255,13 @@ namespace lansalor
                 }
 
             }
-            brr123 = Regex.Split(btji, "{tld}", RegexOptions.IgnoreCase);
-            for (int i = 0; i < brr123.Length; i++)
+            marks = Regex.Split(btji, "{tld}", RegexOptions.IgnoreCase);
+            for (int i = 0; i < marks.Length; i++)
             {
-                if (brr123[i] != "")
+                if (marks[i] != "")
                 {
                     int s1 = 0;
-                    int tt = shtml.IndexOf(brr123[i]);
+                    int tt = shtml.IndexOf(marks[i]);
                     if (tt - s1 > 0)
                     {
                         shtml = shtml.Substring(0, tt - s1);
@@ -283,7 +283,7 @@ namespace lansalor
             string ss;
             string nnr = "";
             string nnt = "";
-            string[] sv123;
+            string[] itemzu;
             A0daohang ddd = new A0daohang();
             string[] brr;
             string itemid = null;
@@ -298,20 +298,20 @@ namespace lansalor
             {
                 return brr;
             }
-            sv123 = Regex.Split(ss, "</li>", RegexOptions.IgnoreCase);
+            itemzu = Regex.Split(ss, "</li>", RegexOptions.IgnoreCase);
             string href2;
             string name3;
-            for (int i = 0; i < sv123.Length; i++)
+            for (int i = 0; i < itemzu.Length; i++)
             {
-                sv123[i] = sv123[i].Replace("}", "");
-                sv123[i] = sv123[i].Replace("{", "");
-                ss = sv123[i];
+                itemzu[i] = itemzu[i].Replace("}", "");
+                itemzu[i] = itemzu[i].Replace("{", "");
+                ss = itemzu[i];
                 name3 = "";
                 itemid = null;
 
-                href2 = "http://product.suning.com/" + tiqu(sv123[i], "product.suning.com{tld}/", "\"{tld}{tld123}{tld} {tld},{tld}" + Environment.NewLine);
+                href2 = "http://product.suning.com/" + tiqu(itemzu[i], "product.suning.com{tld}/", "\"{tld}{tld123}{tld} {tld},{tld}" + Environment.NewLine);
                 itemid = get_itemid(href2);
-                name3 = tiqu(sv123[i], "data-id{tld} title=\"", "\"{tld}'{tld} ");
+                name3 = tiqu(itemzu[i], "data-id{tld} title=\"", "\"{tld}'{tld} ");
 
 
                 if (name3 == "" || name3 == null)
@@ -360,7 +360,7 @@ namespace lansalor
             A0daohang ddd = new A0daohang();
             string[] brr, arr, arr0;
 
-            string str, suhtml, shtml0, shtml04;
+            string str, suhtml, shtml0, ms;
             string sss4, sss5, sss6, sss7, sss8, sss9;
             string spt;
             string itemid0 = get_itemid(url);
@@ -379,9 +379,9 @@ namespace lansalor
 
             arr0 = Regex.Split(brr[1], ",", RegexOptions.IgnoreCase);
 
-            string yy003 = null;
-            string yy004 = null;
-            string yy005 = null;
+            string jpg_zt = null;
+            string jpg_zs = null;
+            string jpg_ms = null;
             for (int ij = 0; ij < arr.Length; ij++)
             {
                 spt = ij.ToString();
@@ -406,13 +406,13 @@ namespace lansalor
 
                 if (sss4 != "" && sss4 != null)
                 {
-                    if (yy003 == null)
+                    if (jpg_zt == null)
                     {
-                        yy003 = sss4;
+                        jpg_zt = sss4;
                     }
                     else
                     {
-                        yy003 = yy003 + Environment.NewLine + sss4;
+                        jpg_zt = jpg_zt + Environment.NewLine + sss4;
                     }
 
                 }
@@ -422,13 +422,13 @@ namespace lansalor
                 sss5 = jpg_to_url(Place_img, "_60x60", spt + "_" + sss9);
                 if (sss5 != "" && sss5 != null)
                 {
-                    if (yy004 == null)
+                    if (jpg_zs == null)
                     {
-                        yy004 = sss5;
+                        jpg_zs = sss5;
                     }
                     else
                     {
-                        yy004 = yy004 + Environment.NewLine + sss5;
+                        jpg_zs = jpg_zs + Environment.NewLine + sss5;
                     }
 
                 }
@@ -483,39 +483,39 @@ namespace lansalor
                 shtml0 = zhuanma(shtml0);
                 shtml0 = tiqu(shtml0, "\"detailUrl\":\"", "");
                 
-                shtml04 = cheackneirong(shtml0, "http://product.suning.com/" + arr[ij] + ".html");
+                ms = cheackneirong(shtml0, "http://product.suning.com/" + arr[ij] + ".html");
                 
-                sss8 = jpg_to_url(shtml04, ".suning.cn/uimg", spt + "_" + sss9);
+                sss8 = jpg_to_url(ms, ".suning.cn/uimg", spt + "_" + sss9);
                 
                 if (sss8 != "" && sss8 != null)
                 {
-                    if (yy005 == null)
+                    if (jpg_ms == null)
                     {
-                        yy005 = sss8;
+                        jpg_ms = sss8;
                     }
                     else
                     {
-                        yy005 = yy005 + Environment.NewLine + sss8;
+                        jpg_ms = jpg_ms + Environment.NewLine + sss8;
                     }
 
                 }
 
             }
-            yy003 = quchongfu(yy003);
-            yy004 = quchongfu(yy004);
-            yy005 = quchongfu(yy005);
+            jpg_zt = quchongfu(jpg_zt);
+            jpg_zs = quchongfu(jpg_zs);
+            jpg_ms = quchongfu(jpg_ms);
 
-            sss6 = Save_filename(yy003, "A产品");
-            sss7 = Save_filename(yy004, "B展示");
-            sss8 = Save_filename(yy005, "C描述");
+            sss6 = Save_filename(jpg_zt, "A产品");
+            sss7 = Save_filename(jpg_zs, "B展示");
+            sss8 = Save_filename(jpg_ms, "C描述");
 
-            yy003 = quweiba(yy003);
-            yy004 = quweiba(yy004);
-            yy005 = quweiba(yy005);
+            jpg_zt = quweiba(jpg_zt);
+            jpg_zs = quweiba(jpg_zs);
+            jpg_ms = quweiba(jpg_ms);
 
 
 
-            str = yy003 + Environment.NewLine + yy004 + Environment.NewLine + yy005;
+            str = jpg_zt + Environment.NewLine + jpg_zs + Environment.NewLine + jpg_ms;
             suhtml = sss6 + Environment.NewLine + sss7 + Environment.NewLine + sss8;
             str = str.Replace(Environment.NewLine + Environment.NewLine, Environment.NewLine);
             suhtml = suhtml.Replace(Environment.NewLine + Environment.NewLine, Environment.NewLine);
@@ -802,17 +802,17 @@ namespace lansalor
         {
             string itemid = null;
             //product.suning.com/0070084902/807406312.html
-            string[] brr, brr000;
+            string[] url_nr;
             int k;
             if (url.IndexOf("product.suning.com") > 0 && url.IndexOf(".html") > 0)
             {
-                brr000 = Regex.Split(url, "/", RegexOptions.IgnoreCase);
+                url_nr = Regex.Split(url, "/", RegexOptions.IgnoreCase);
 
-                for (k = 0; k < brr000.Length; k++)
+                for (k = 0; k < url_nr.Length; k++)
                 {
-                    if (brr000[k].IndexOf(".html") > 0)
+                    if (url_nr[k].IndexOf(".html") > 0)
                     {
-                        url = "http://product.suning.com/" + brr000[k];
+                        url = "http://product.suning.com/" + url_nr[k];
                         break;
                     }
                 }
@@ -1002,30 +1002,30 @@ namespace lansalor
                     {
                         int x = matches3[i].Value.Length;
                         x = x - 1;
-                        string iii = matches3[i].Value.Substring(0, x);
+                        string url = matches3[i].Value.Substring(0, x);
 
                         if (x > 5)
                         {
                             string txt4 = "[.]{1}[a-zA-Z0-9_]{4,15}[.]{1}";
-                            MatchCollection matches2333 = Regex.Matches(jpgtofilename(iii), txt4, RegexOptions.IgnoreCase);
-                            if (matches2333.Count > 0)
+                            MatchCollection matches2 = Regex.Matches(jpgtofilename(url), txt4, RegexOptions.IgnoreCase);
+                            if (matches2.Count > 0)
                             {
 
-                                txt4 = matches2333[0].Value.ToString();
+                                txt4 = matches2[0].Value;
                                 txt4 = txt4 + "jjjjjjj";
                                 if (txt4.IndexOf("Q90") >= 0 || txt4.IndexOf("x") >= 0 || txt4.IndexOf("jpg") >= 0)
                                 {
-                                    iii = iii.Replace(matches2333[0].Value, ".");
+                                    url = url.Replace(matches2[0].Value, ".");
                                 }
 
                             }
 
-                            int jpgd = jpgtofilename(iii).Length;
+                            int jpgd = jpgtofilename(url).Length;
 
-                            if (jpgd > 25 && jpga.IndexOf(jpgtofilename(iii)) < 1)
+                            if (jpgd > 25 && jpga.IndexOf(jpgtofilename(url)) < 1)
                                 if (baohan == "")
                                 {
-                                    jpga = jpga + iii + Environment.NewLine;
+                                    jpga = jpga + url + Environment.NewLine;
                                 }
 
 
@@ -1033,7 +1033,7 @@ namespace lansalor
                                 {
                                     if (txtne.IndexOf(baohan) > 0)
                                     {
-                                        jpga = jpga + iii + Environment.NewLine;
+                                        jpga = jpga + url + Environment.NewLine;
                                     }
                                 }
                         }
