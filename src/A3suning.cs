@@ -260,11 +260,11 @@ namespace lansalor
             {
                 if (marks[i] != "")
                 {
-                    int s1 = 0;
-                    int tt = shtml.IndexOf(marks[i]);
-                    if (tt - s1 > 0)
+                    int start = 0;
+                    int end = shtml.IndexOf(marks[i]);
+                    if (end - start > 0)
                     {
-                        shtml = shtml.Substring(0, tt - s1);
+                        shtml = shtml.Substring(0, end - start);
                     }
 
                 }

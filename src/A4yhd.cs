@@ -15,20 +15,20 @@ namespace lansalor
         }
 		   public string fcpartNumber(string chtext)
         {
-            int satrt = chtext.IndexOf("\"partNumber\":\"") + 14;
+            int start = chtext.IndexOf("\"partNumber\":\"") + 14;
             int rc = chtext.Length;
-            int zf = rc - satrt;
-            if (satrt > 14)
+            int zf = rc - start;
+            if (start > 14)
             {
-                chtext = chtext.Substring(satrt, zf);
+                chtext = chtext.Substring(start, zf);
             }
            chtext = ("{s}" + chtext).Replace("{s}\"", "");
             chtext = ("{s}" + chtext).Replace("{s}\"", "");
             chtext = ("{s}" + chtext).Replace("{s}", "");
-            satrt = 0;
+            start = 0;
             rc = chtext.IndexOf("\"");
-            if (rc - satrt > 5 && rc - satrt < 50)
-            { return chtext.Substring(satrt, rc); }
+            if (rc - start > 5 && rc - start < 50)
+            { return chtext.Substring(start, rc); }
             else
             {
                 return null;
@@ -38,21 +38,21 @@ namespace lansalor
         public string fcstoreId(string chtext)
         {
             string chnewtext = chtext;
-            int satrt = chnewtext.IndexOf("\"storeId\":\"") + 11;
+            int start = chnewtext.IndexOf("\"storeId\":\"") + 11;
             int rc = chnewtext.Length;
-            int zf = rc - satrt;
-            if (satrt > 13)
+            int zf = rc - start;
+            if (start > 13)
             {
-                chnewtext = chnewtext.Substring(satrt, zf);
+                chnewtext = chnewtext.Substring(start, zf);
             }
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
             chnewtext = ("{s}" + chnewtext).Replace("{s}", "");
-            satrt = 0;
+            start = 0;
             rc = chnewtext.IndexOf("\"");
-            if (rc - satrt > 1 && rc - satrt < 50)
+            if (rc - start > 1 && rc - start < 50)
             {
-                chnewtext = chnewtext.Substring(satrt, rc);
+                chnewtext = chnewtext.Substring(start, rc);
             }
             else
             {
@@ -63,21 +63,21 @@ namespace lansalor
         public string fccatalogId(string chtext)
         {
             string chnewtext =chtext;
-            int satrt = chnewtext.IndexOf("\"catalogId\":\"") + 13;
+            int start = chnewtext.IndexOf("\"catalogId\":\"") + 13;
             int rc = chnewtext.Length;
-            int zf = rc - satrt;
-            if (satrt > 13)
+            int zf = rc - start;
+            if (start > 13)
             {
-                chnewtext = chnewtext.Substring(satrt, zf);
+                chnewtext = chnewtext.Substring(start, zf);
             }
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
             chnewtext = ("{s}" + chnewtext).Replace("{s}", "");
-            satrt = 0;
+            start = 0;
             rc = chnewtext.IndexOf("\"");
-            if (rc - satrt > 1 && rc - satrt < 50)
+            if (rc - start > 1 && rc - start < 50)
             {
-                chnewtext = chnewtext.Substring(satrt, rc);
+                chnewtext = chnewtext.Substring(start, rc);
             }
             else
             {
@@ -87,22 +87,22 @@ namespace lansalor
         }
         public string fcproductPrice(string chtext)
         {
-            int satrt = chtext.IndexOf("\"productPrice\":\"") + 16;
+            int start = chtext.IndexOf("\"productPrice\":\"") + 16;
             int rc = chtext.Length;
-            int zf = rc - satrt;
-            if (satrt > 15)
+            int zf = rc - start;
+            if (start > 15)
             {
-                chtext = chtext.Substring(satrt,zf);
+                chtext = chtext.Substring(start,zf);
             }
             else
             {
                 return null;
             }
-            satrt = 0;
+            start = 0;
             rc = chtext.IndexOf("\"");
-            if (rc - satrt > 1 && rc - satrt < 50)
+            if (rc - start > 1 && rc - start < 50)
             {
-                return chtext.Substring(satrt,rc);
+                return chtext.Substring(start,rc);
             }
             else
             {
@@ -112,21 +112,21 @@ namespace lansalor
         public string fcvendorCode(string chtext)
         {
             string chnewtext = chtext;
-            int satrt = chnewtext.IndexOf("\"vendorCode\":\"") + 14;
+            int start = chnewtext.IndexOf("\"vendorCode\":\"") + 14;
             int rc = chnewtext.Length;
-            int zf = rc - satrt;
-            if (satrt > 13)
+            int zf = rc - start;
+            if (start > 13)
             {
-                chnewtext = chnewtext.Substring(satrt, zf);
+                chnewtext = chnewtext.Substring(start, zf);
             }
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
             chnewtext = ("{s}" + chnewtext).Replace("{s}", "");
-            satrt = 0;
+            start = 0;
             rc = chnewtext.IndexOf("\"");
-            if (rc - satrt > 1 && rc - satrt < 50)
+            if (rc - start > 1 && rc - start < 50)
             {
-                chnewtext = chnewtext.Substring(satrt, rc);
+                chnewtext = chnewtext.Substring(start, rc);
             }
             else
             {
@@ -196,17 +196,17 @@ namespace lansalor
         }
         public string tiqu(string shtml, string bfji, string btji)
         {
-            string[] ll20 = Regex.Split(bfji, "{tld}", RegexOptions.IgnoreCase);
+            string[] startMarks = Regex.Split(bfji, "{tld}", RegexOptions.IgnoreCase);
             int ii = 0;
             int bl;
             int cl;
             int dl;
-            for (ii = 0; ii < ll20.Length; ii++)
+            for (ii = 0; ii < startMarks.Length; ii++)
             {
-                if (ll20[ii] != "")
+                if (startMarks[ii] != "")
                 {
-                    bl = ll20[ii].Length;
-                    cl = shtml.IndexOf(ll20[ii]);
+                    bl = startMarks[ii].Length;
+                    cl = shtml.IndexOf(startMarks[ii]);
                     if (cl < 0) { cl = 0; } else { cl = cl + bl; }
                     dl = shtml.Length;
                     if (dl - cl > 0)
@@ -215,16 +215,16 @@ namespace lansalor
                     }
                 }
             }
-            string[] ll21 = Regex.Split(btji, "{tld}", RegexOptions.IgnoreCase);
-            for (int i222 = 0; i222 < ll21.Length; i222++)
+            string[] endMarks = Regex.Split(btji, "{tld}", RegexOptions.IgnoreCase);
+            for (int i = 0; i < endMarks.Length; i++)
             {
-                if (ll21[i222] != "")
+                if (endMarks[i] != "")
                 {
-                    int bl222 = 0;
-                    int cl222 = shtml.IndexOf(ll21[i222]);
-                    if (cl222 - bl222 > 0)
+                    int start = 0;
+                    int end = shtml.IndexOf(endMarks[i]);
+                    if (end - start > 0)
                     {
-                        shtml = shtml.Substring(bl222, cl222 - bl222);
+                        shtml = shtml.Substring(start, end - start);
                     }
                 }
             }
@@ -364,18 +364,18 @@ namespace lansalor
             string jpg_ms=null;
             for (int i = 0; i < s_itemid.Length; i++)
             {
-                string itemid22 = i.ToString();
-                if (itemid22.Length == 1)
-                { itemid22 = "0" + itemid22; }
+                string spt = i.ToString();
+                if (spt.Length == 1)
+                { spt = "0" + spt; }
                 if (s_itemid.Length == 1)
-                { itemid22 = ""; }
+                { spt = ""; }
 
                 string shtml2 = ddss.GetHttp("http://item.yhd.com/item/" + s_itemid[i]);
                
                 string s_yansezc = yschoose(s_itemid, s_color, s_itemid[i]);
                 if(s_yansezc.Length > 200){s_yansezc=s_itemid[i];}
                 string zt = A_zhutu(shtml2, s_kuaiid[i]);
-                string jpg_ztn = jpg_to_url(zt, "_40x40",itemid22 +"_" + s_yansezc);
+                string jpg_ztn = jpg_to_url(zt, "_40x40",spt +"_" + s_yansezc);
                 if (jpg_ztn != "" && jpg_ztn!=null)
                 {
                     if (jpg_zt == null)
@@ -388,7 +388,7 @@ namespace lansalor
                     }
                 }
                 string zs = B_zhanshi(shtml2,"http://item.yhd.com/item/" + s_itemid[i]);
-                string jpg_zsn = jpg_to_url(zs, "",itemid22 +"_"+ s_yansezc);
+                string jpg_zsn = jpg_to_url(zs, "",spt +"_"+ s_yansezc);
                 if (jpg_zsn != "" && jpg_zsn != null)
                 {
                     if (jpg_zs == null )
@@ -403,7 +403,7 @@ namespace lansalor
                 
                 
                 string ms = C_miaoshu(shtml2,"http://item.yhd.com/item/" + s_itemid[i]);
-                string jpg_msn = jpg_to_url(ms, "_50x50", itemid22 +"_"+s_itemid[i]);
+                string jpg_msn = jpg_to_url(ms, "_50x50", spt +"_"+s_itemid[i]);
                 if (jpg_msn != "" && jpg_msn != null)
                 {
                     if (jpg_ms == null)
@@ -535,11 +535,11 @@ namespace lansalor
 
                 if (mcc.Count > 0)
                 {
-                    for (int i22 = 0; i22 < mcc.Count; i22++)
+                    for (int i = 0; i < mcc.Count; i++)
                     {
-                        if (mcc[i22].Value.IndexOf(get_itemid(url)) > 0 && mcc[i22].Value.IndexOf("c.aliimg.com") > 0 && mcc[i22].Value.IndexOf("jpg") > 0)
+                        if (mcc[i].Value.IndexOf(get_itemid(url)) > 0 && mcc[i].Value.IndexOf("c.aliimg.com") > 0 && mcc[i].Value.IndexOf("jpg") > 0)
                         {
-                            aa = aa + mcc[i22];
+                            aa = aa + mcc[i];
                         }
                     }
                 }
@@ -552,37 +552,37 @@ namespace lansalor
         }
         public string B_zhanshi(string shtml,string url)
         {
-            string newhtml22 = "";
+            string newhtml = "";
             string aa = shtml;
             
 
             if (shtml.IndexOf(".yihaodianimg.com") > 0)
             {
                 
-                newhtml22 = tiqu(aa, "<!--左侧主图区域-->{tld}mod_detail_preview{tld}jsproCrumb", "product_rel{tld}<!-- btm start -->");
+                newhtml = tiqu(aa, "<!--左侧主图区域-->{tld}mod_detail_preview{tld}jsproCrumb", "product_rel{tld}<!-- btm start -->");
             }
            
-            return newhtml22;
+            return newhtml;
         }
         public string A_zhutu(string shtml, string kuid)
         {
-            string newhtml22 = "";
+            string newhtml = "";
             string aa = shtml;
            
             aa = tiqu(shtml, "mod_detailInfo_promotion{tld}colorTag{tld}<dt>颜色</dt>", "<!--选口味-->{tld}</ul>");
-            newhtml22 = tiqu(aa, "attrValueId=\"" + kuid + "\"{tld}attrValueName", "</li>{tld}</sub>");
-            if (newhtml22.Length > 2000)
+            newhtml = tiqu(aa, "attrValueId=\"" + kuid + "\"{tld}attrValueName", "</li>{tld}</sub>");
+            if (newhtml.Length > 2000)
             {        
-                newhtml22 = "";    }
+                newhtml = "";    }
             
             
-            return newhtml22;
+            return newhtml;
         }
         public string C_miaoshu(string shtml, string url)
         {
-            string newhtml22 = shtml;
-                newhtml22 = tiqu(shtml, "<!--商品规格-->{tld}haigouDescPic{tld}inshopRightTop{tld}proDescVideo", "buyer_experience{tld}detail_desc_fwcl{tld}canReturnCont");
-            return newhtml22;
+            string newhtml = shtml;
+                newhtml = tiqu(shtml, "<!--商品规格-->{tld}haigouDescPic{tld}inshopRightTop{tld}proDescVideo", "buyer_experience{tld}detail_desc_fwcl{tld}canReturnCont");
+            return newhtml;
         }
 
         public string zhuanma(string newtext)
@@ -776,16 +776,16 @@ namespace lansalor
                         if (len > 5)
                         {
 
-                             string wzz22 = "[.]{1}[a-zA-Z0-9_]{4,15}[.]{1}";
-                            MatchCollection mcc22;
+                             string wzz2 = "[.]{1}[a-zA-Z0-9_]{4,15}[.]{1}";
+                            MatchCollection mcc2;
                             
-         mcc22 = Regex.Matches(jpgtofilename(value1), wzz22, RegexOptions.IgnoreCase);
-                            if (mcc22.Count > 0)
+         mcc2 = Regex.Matches(jpgtofilename(value1), wzz2, RegexOptions.IgnoreCase);
+                            if (mcc2.Count > 0)
                             {
-                                wzz22 = mcc22[0].Value.ToString() + "jjjjjjj";
-                                if (wzz22.IndexOf("Q90") >= 0 || wzz22.IndexOf("x") >= 0 || wzz22.IndexOf("jpg") >= 0)
+                                wzz2 = mcc2[0].Value + "jjjjjjj";
+                                if (wzz2.IndexOf("Q90") >= 0 || wzz2.IndexOf("x") >= 0 || wzz2.IndexOf("jpg") >= 0)
                                 {
-                                    value1 = value1.Replace(mcc22[0].Value, ".");
+                                    value1 = value1.Replace(mcc2[0].Value, ".");
                                 }
                             }
 
