@@ -708,14 +708,14 @@ namespace lansalor
             {
                 return "";
             }
-            string[] chuf1111 = Regex.Split(newtext, Environment.NewLine, RegexOptions.IgnoreCase);
+            string[] jpglist = Regex.Split(newtext, Environment.NewLine, RegexOptions.IgnoreCase);
             string suth = null;
 
-            for (int i = 0; i < chuf1111.Length; i++)
+            for (int i = 0; i < jpglist.Length; i++)
             {
 
-                string[] chuf1119 = Regex.Split(chuf1111[i] + ",spt", ",spt", RegexOptions.IgnoreCase);
-                string mstt = chuf1119[0];
+                string[] fgf = Regex.Split(jpglist[i] + ",spt", ",spt", RegexOptions.IgnoreCase);
+                string mstt = fgf[0];
                 if (mstt != "")
                 {
                     if (suth == null)
@@ -855,19 +855,19 @@ namespace lansalor
             {
                 newtext = newtext.Replace("data-lazyload=", "src=");
             }
-            MatchCollection mt1213 = Regex.Matches(newtext, pattern, RegexOptions.IgnoreCase);
-            for (int jji = 0; jji < mt1213.Count; jji++)
+            MatchCollection mc = Regex.Matches(newtext, pattern, RegexOptions.IgnoreCase);
+            for (int ii = 0; ii < mc.Count; ii++)
             {
-                if (pipeih != "" && mt1213[jji].Value.Length - 3 > 20 && pipeih.Length < 80)
+                if (pipeih != "" && mc[ii].Value.Length - 3 > 20 && pipeih.Length < 80)
                 {
-                    pattern = mt1213[jji].Value;
+                    pattern = mc[ii].Value;
                     bool chxcc = (pattern.IndexOf("product.suning.com") > 0 || pattern.IndexOf("product") > 0) && pattern.IndexOf("href=\"http") > 0;
                     if (chxcc)
                     {
                         chxcc = (pattern.IndexOf("&id=" + pipeih) > 0) || pattern.IndexOf("?id=" + pipeih) > 0 || pattern.IndexOf("href=\"#") > 0 || (pattern.IndexOf(pipeih + ".html") > 0);
                         if (!chxcc)
                         {
-                            newtext = newtext.Replace(mt1213[jji].Value, "");
+                            newtext = newtext.Replace(mc[ii].Value, "");
                         }
                     }
 
@@ -1059,7 +1059,7 @@ namespace lansalor
                             MatchCollection mt_jpgfilename = Regex.Matches(jpgtofilename(skuval), jpgfilename, RegexOptions.IgnoreCase);
                             if (mt_jpgfilename.Count > 0)
                             {
-                                jpgfilename = mt_jpgfilename[0].Value.ToString() + "jjjjjjj";
+                                jpgfilename = mt_jpgfilename[0].Value + "jjjjjjj";
                                 if (jpgfilename.IndexOf("Q90") >= 0 || jpgfilename.IndexOf("x") >= 0 || (jpgfilename.IndexOf("jpg") >= 0))
                                 {
                                     skuval = skuval.Replace("_1.jpg", ".jpg");
