@@ -17,10 +17,10 @@ namespace lansalor
         {
             int start = chtext.IndexOf("\"partNumber\":\"") + 14;
             int rc = chtext.Length;
-            int zf = rc - start;
+            int rest = rc - start;
             if (start > 14)
             {
-                chtext = chtext.Substring(start, zf);
+                chtext = chtext.Substring(start, rest);
             }
            chtext = ("{s}" + chtext).Replace("{s}\"", "");
             chtext = ("{s}" + chtext).Replace("{s}\"", "");
@@ -40,10 +40,10 @@ namespace lansalor
             string chnewtext = chtext;
             int start = chnewtext.IndexOf("\"storeId\":\"") + 11;
             int rc = chnewtext.Length;
-            int zf = rc - start;
+            int rest = rc - start;
             if (start > 13)
             {
-                chnewtext = chnewtext.Substring(start, zf);
+                chnewtext = chnewtext.Substring(start, rest);
             }
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
@@ -65,10 +65,10 @@ namespace lansalor
             string chnewtext =chtext;
             int start = chnewtext.IndexOf("\"catalogId\":\"") + 13;
             int rc = chnewtext.Length;
-            int zf = rc - start;
+            int rest = rc - start;
             if (start > 13)
             {
-                chnewtext = chnewtext.Substring(start, zf);
+                chnewtext = chnewtext.Substring(start, rest);
             }
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
@@ -89,10 +89,10 @@ namespace lansalor
         {
             int start = chtext.IndexOf("\"productPrice\":\"") + 16;
             int rc = chtext.Length;
-            int zf = rc - start;
+            int rest = rc - start;
             if (start > 15)
             {
-                chtext = chtext.Substring(start,zf);
+                chtext = chtext.Substring(start,rest);
             }
             else
             {
@@ -114,10 +114,10 @@ namespace lansalor
             string chnewtext = chtext;
             int start = chnewtext.IndexOf("\"vendorCode\":\"") + 14;
             int rc = chnewtext.Length;
-            int zf = rc - start;
+            int rest = rc - start;
             if (start > 13)
             {
-                chnewtext = chnewtext.Substring(start, zf);
+                chnewtext = chnewtext.Substring(start, rest);
             }
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");
             chnewtext = ("{s}" + chnewtext).Replace("{s}\"", "");

@@ -18,12 +18,12 @@ namespace lansalor
 
         public string fcpartNumber(string chtext)
         {
-            int fcpartNumberNum = chtext.IndexOf("\"partNumber\":\"") + 14;
+            int start = chtext.IndexOf("\"partNumber\":\"") + 14;
             int ChtextLeng = chtext.Length;
-            int num4 = ChtextLeng - fcpartNumberNum;
-            if (fcpartNumberNum > 14)
+            int rest = ChtextLeng - start;
+            if (start > 14)
             {
-                chtext = chtext.Substring(fcpartNumberNum, num4);
+                chtext = chtext.Substring(start, rest);
             }
 
             chtext = ("{s}" + chtext).Replace("{s}\"", "");
@@ -31,12 +31,12 @@ namespace lansalor
             chtext = ("{s}" + chtext).Replace("{s}", "");
 
 
-            fcpartNumberNum = 0;
+            start = 0;
             ChtextLeng = chtext.IndexOf("\"");
 
-            if (ChtextLeng - fcpartNumberNum > 5 && ChtextLeng - fcpartNumberNum < 50)
+            if (ChtextLeng - start > 5 && ChtextLeng - start < 50)
             {
-                return chtext.Substring(fcpartNumberNum, ChtextLeng);
+                return chtext.Substring(start, ChtextLeng);
             }
             else
             {
@@ -50,13 +50,13 @@ namespace lansalor
         public string fcstoreId(string chtext)
         {
             string fcstoreId = chtext;
-            int fcpartNumberNum = fcstoreId.IndexOf("\"storeId\":\"") + 11;
+            int start = fcstoreId.IndexOf("\"storeId\":\"") + 11;
             int ChtextLeng = fcstoreId.Length;
 
-            int num4 = ChtextLeng - fcpartNumberNum;
-            if (fcpartNumberNum > 13)
+            int rest = ChtextLeng - start;
+            if (start > 13)
             {
-                fcstoreId = fcstoreId.Substring(fcpartNumberNum, num4);
+                fcstoreId = fcstoreId.Substring(start, rest);
             }
 
             fcstoreId = ("{s}" + fcstoreId).Replace("{s}\"", "");
@@ -64,14 +64,14 @@ namespace lansalor
             fcstoreId = ("{s}" + fcstoreId).Replace("{s}", "");
 
 
-            fcpartNumberNum = 0;
+            start = 0;
             ChtextLeng = fcstoreId.IndexOf("\"");
 
 
 
-            if (ChtextLeng - fcpartNumberNum > 1 && ChtextLeng - fcpartNumberNum < 50)
+            if (ChtextLeng - start > 1 && ChtextLeng - start < 50)
             {
-                fcstoreId = fcstoreId.Substring(fcpartNumberNum, ChtextLeng);
+                fcstoreId = fcstoreId.Substring(start, ChtextLeng);
             }
             else
             {
@@ -87,13 +87,13 @@ namespace lansalor
         public string fccatalogId(string chtext)
         {
             string fccatalogId = chtext;
-            int fcpartNumberNum = fccatalogId.IndexOf("\"catalogId\":\"") + 13;
+            int start = fccatalogId.IndexOf("\"catalogId\":\"") + 13;
             int ChtextLeng = fccatalogId.Length;
 
-            int num4 = ChtextLeng - fcpartNumberNum;
-            if (fcpartNumberNum > 13)
+            int rest = ChtextLeng - start;
+            if (start > 13)
             {
-                fccatalogId = fccatalogId.Substring(fcpartNumberNum, num4);
+                fccatalogId = fccatalogId.Substring(start, rest);
             }
 
             fccatalogId = ("{s}" + fccatalogId).Replace("{s}\"", "");
@@ -101,13 +101,13 @@ namespace lansalor
             fccatalogId = ("{s}" + fccatalogId).Replace("{s}", "");
 
 
-            fcpartNumberNum = 0;
+            start = 0;
             ChtextLeng = fccatalogId.IndexOf("\"");
 
 
-            if (ChtextLeng - fcpartNumberNum > 1 && ChtextLeng - fcpartNumberNum < 50)
+            if (ChtextLeng - start > 1 && ChtextLeng - start < 50)
             {
-                fccatalogId = fccatalogId.Substring(fcpartNumberNum, ChtextLeng);
+                fccatalogId = fccatalogId.Substring(start, ChtextLeng);
             }
             else
             {
@@ -123,25 +123,25 @@ namespace lansalor
 
         public string fcproductPrice(string chtext)
         {
-            int fcpartNumberNum = chtext.IndexOf("\"productPrice\":\"") + 16;
+            int start = chtext.IndexOf("\"productPrice\":\"") + 16;
             int ChtextLeng = chtext.Length;
 
-            int num4 = ChtextLeng - fcpartNumberNum;
-            if (fcpartNumberNum > 15)
+            int rest = ChtextLeng - start;
+            if (start > 15)
             {
-                chtext = chtext.Substring(fcpartNumberNum, num4);
+                chtext = chtext.Substring(start, rest);
             }
             else
             {
                 return null;
             }
 
-            fcpartNumberNum = 0;
+            start = 0;
             ChtextLeng = chtext.IndexOf("\"");
 
-            if (ChtextLeng - fcpartNumberNum > 1 && ChtextLeng - fcpartNumberNum < 50)
+            if (ChtextLeng - start > 1 && ChtextLeng - start < 50)
             {
-                return chtext.Substring(fcpartNumberNum, ChtextLeng);
+                return chtext.Substring(start, ChtextLeng);
             }
             else
             {
@@ -155,13 +155,13 @@ namespace lansalor
         public string fcvendorCode(string chtext)
         {
             string fccatalogId = chtext;
-            int fcpartNumberNum = fccatalogId.IndexOf("\"vendorCode\":\"") + 14;
+            int start = fccatalogId.IndexOf("\"vendorCode\":\"") + 14;
             int ChtextLeng = fccatalogId.Length;
 
-            int num4 = ChtextLeng - fcpartNumberNum;
-            if (fcpartNumberNum > 13)
+            int rest = ChtextLeng - start;
+            if (start > 13)
             {
-                fccatalogId = fccatalogId.Substring(fcpartNumberNum, num4);
+                fccatalogId = fccatalogId.Substring(start, rest);
             }
 
             fccatalogId = ("{s}" + fccatalogId).Replace("{s}\"", "");
@@ -169,13 +169,13 @@ namespace lansalor
             fccatalogId = ("{s}" + fccatalogId).Replace("{s}", "");
 
 
-            fcpartNumberNum = 0;
+            start = 0;
             ChtextLeng = fccatalogId.IndexOf("\"");
 
 
-            if (ChtextLeng - fcpartNumberNum > 1 && ChtextLeng - fcpartNumberNum < 50)
+            if (ChtextLeng - start > 1 && ChtextLeng - start < 50)
             {
-                fccatalogId = fccatalogId.Substring(fcpartNumberNum, ChtextLeng);
+                fccatalogId = fccatalogId.Substring(start, ChtextLeng);
             }
             else
             {
