@@ -169,7 +169,7 @@ namespace lansalor
 
         }
 
-        public string flieformat(string name)
+        public string fileformat(string name)
         {
             string filename = name;
             filename = (filename ?? "").Replace("<", "");
@@ -302,19 +302,19 @@ namespace lansalor
 
         public string tiqu(string shtml, string bfji, string btji)
         {
-            string[] text_bantch1 = Regex.Split(bfji, "{fentarel}", RegexOptions.IgnoreCase);
+            string[] beforeMarks = Regex.Split(bfji, "{fentarel}", RegexOptions.IgnoreCase);
             int pos_h;
             int pos_h_len;
             int pos_h_end;
-            for (int i = 0; i < text_bantch1.Length; i++)
+            for (int i = 0; i < beforeMarks.Length; i++)
             {
-                if (text_bantch1[i] != "")
+                if (beforeMarks[i] != "")
                 {
 
 
-                    pos_h_len = text_bantch1[i].Length;
+                    pos_h_len = beforeMarks[i].Length;
 
-                    pos_h = shtml.IndexOf(text_bantch1[i]);
+                    pos_h = shtml.IndexOf(beforeMarks[i]);
                     if (pos_h < 0)
                     {
                         pos_h = 0;
@@ -333,14 +333,14 @@ namespace lansalor
                 }
 
             }
-            string[] text_bantch = Regex.Split(btji, "{fentarel}", RegexOptions.IgnoreCase);
-            for (int i = 0; i < text_bantch.Length; i++)
+            string[] afterMarks = Regex.Split(btji, "{fentarel}", RegexOptions.IgnoreCase);
+            for (int i = 0; i < afterMarks.Length; i++)
             {
-                if (text_bantch[i] != "")
+                if (afterMarks[i] != "")
                 {
 
                     pos_h = 0;
-                    pos_h_end = shtml.IndexOf(text_bantch[i]);
+                    pos_h_end = shtml.IndexOf(afterMarks[i]);
                     if (pos_h_end - pos_h > 0)
                     {
                         shtml = shtml.Substring(pos_h, pos_h_end - pos_h);
@@ -389,23 +389,23 @@ namespace lansalor
         /// <returns></returns>
         public string cheackneirong(string newtext, string url)
         {
-            string yuanpype = @"<a\s*[^>]*>([\s\S]+?)</a>";
+            string pattern = @"<a\s*[^>]*>([\s\S]+?)</a>";
             string id = get_itemid(url);
             newtext = newtext.Replace("\0", "  ");
             newtext = newtext.Replace("\r", "  ");
             newtext = newtext.Replace("\n", "  ");
-            MatchCollection match = Regex.Matches(newtext, yuanpype, RegexOptions.IgnoreCase);
+            MatchCollection match = Regex.Matches(newtext, pattern, RegexOptions.IgnoreCase);
             for (int i = 0; i < match.Count; i++)
             {
 
                 if (id != "" && match[i].Value.Length - 3 > 20 && id.Length < 80)
                 {
-                    yuanpype = match[i].Value;
-                    bool catch1 = (yuanpype.IndexOf("detail") > 0 || yuanpype.IndexOf("item") > 0) && yuanpype.IndexOf("href=\"http") > 0;
-                    if (catch1)
+                    pattern = match[i].Value;
+                    bool isItemLink = (pattern.IndexOf("detail") > 0 || pattern.IndexOf("item") > 0) && pattern.IndexOf("href=\"http") > 0;
+                    if (isItemLink)
                     {
-                        catch1 = (yuanpype.IndexOf("&id=" + id) > 0 || yuanpype.IndexOf("?id=" + id) > 0 || yuanpype.IndexOf("href=\"#") > 0 || yuanpype.IndexOf(id + ".html") > 0);
-                        if (catch1 == false)
+                        isItemLink = (pattern.IndexOf("&id=" + id) > 0 || pattern.IndexOf("?id=" + id) > 0 || pattern.IndexOf("href=\"#") > 0 || pattern.IndexOf(id + ".html") > 0);
+                        if (isItemLink == false)
                         {
                             newtext = newtext.Replace(match[i].Value, "");
                         }
@@ -670,7 +670,7 @@ namespace lansalor
 
                         if (url_jpg.IndexOf("jpg") > 0)
                         {
-                            new_text = new_text + url_jpg + "{ok123}" + flieformat(title_img) + "{ok123}{ok1234}.jpg" + Environment.NewLine;
+                            new_text = new_text + url_jpg + "{ok123}" + fileformat(title_img) + "{ok123}{ok1234}.jpg" + Environment.NewLine;
                         }
 
 

@@ -260,11 +260,11 @@ namespace lansalor
             {
                 if (marks[i] != "")
                 {
-                    int start = 0;
-                    int end = shtml.IndexOf(marks[i]);
-                    if (end - start > 0)
+                    int offset = 0;
+                    int cut = shtml.IndexOf(marks[i]);
+                    if (cut - offset > 0)
                     {
-                        shtml = shtml.Substring(0, end - start);
+                        shtml = shtml.Substring(0, cut - offset);
                     }
 
                 }

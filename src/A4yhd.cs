@@ -196,17 +196,17 @@ namespace lansalor
         }
         public string tiqu(string shtml, string bfji, string btji)
         {
-            string[] startMarks = Regex.Split(bfji, "{tld}", RegexOptions.IgnoreCase);
+            string[] beforeMarks = Regex.Split(bfji, "{tld}", RegexOptions.IgnoreCase);
             int ii = 0;
             int bl;
             int cl;
             int dl;
-            for (ii = 0; ii < startMarks.Length; ii++)
+            for (ii = 0; ii < beforeMarks.Length; ii++)
             {
-                if (startMarks[ii] != "")
+                if (beforeMarks[ii] != "")
                 {
-                    bl = startMarks[ii].Length;
-                    cl = shtml.IndexOf(startMarks[ii]);
+                    bl = beforeMarks[ii].Length;
+                    cl = shtml.IndexOf(beforeMarks[ii]);
                     if (cl < 0) { cl = 0; } else { cl = cl + bl; }
                     dl = shtml.Length;
                     if (dl - cl > 0)
@@ -215,16 +215,16 @@ namespace lansalor
                     }
                 }
             }
-            string[] endMarks = Regex.Split(btji, "{tld}", RegexOptions.IgnoreCase);
-            for (int i = 0; i < endMarks.Length; i++)
+            string[] afterMarks = Regex.Split(btji, "{tld}", RegexOptions.IgnoreCase);
+            for (int i = 0; i < afterMarks.Length; i++)
             {
-                if (endMarks[i] != "")
+                if (afterMarks[i] != "")
                 {
-                    int start = 0;
-                    int end = shtml.IndexOf(endMarks[i]);
-                    if (end - start > 0)
+                    int offset = 0;
+                    int cut = shtml.IndexOf(afterMarks[i]);
+                    if (cut - offset > 0)
                     {
-                        shtml = shtml.Substring(start, end - start);
+                        shtml = shtml.Substring(offset, cut - offset);
                     }
                 }
             }
