@@ -154,36 +154,36 @@ namespace lansalor
 
         public string fcvendorCode(string chtext)
         {
-            string fccatalogId = chtext;
-            int start = fccatalogId.IndexOf("\"vendorCode\":\"") + 14;
-            int ChtextLeng = fccatalogId.Length;
+            string fcvendorCode = chtext;
+            int start = fcvendorCode.IndexOf("\"vendorCode\":\"") + 14;
+            int ChtextLeng = fcvendorCode.Length;
 
             int rest = ChtextLeng - start;
             if (start > 13)
             {
-                fccatalogId = fccatalogId.Substring(start, rest);
+                fcvendorCode = fcvendorCode.Substring(start, rest);
             }
 
-            fccatalogId = ("{s}" + fccatalogId).Replace("{s}\"", "");
-            fccatalogId = ("{s}" + fccatalogId).Replace("{s}\"", "");
-            fccatalogId = ("{s}" + fccatalogId).Replace("{s}", "");
+            fcvendorCode = ("{s}" + fcvendorCode).Replace("{s}\"", "");
+            fcvendorCode = ("{s}" + fcvendorCode).Replace("{s}\"", "");
+            fcvendorCode = ("{s}" + fcvendorCode).Replace("{s}", "");
 
 
             start = 0;
-            ChtextLeng = fccatalogId.IndexOf("\"");
+            ChtextLeng = fcvendorCode.IndexOf("\"");
 
 
             if (ChtextLeng - start > 1 && ChtextLeng - start < 50)
             {
-                fccatalogId = fccatalogId.Substring(start, ChtextLeng);
+                fcvendorCode = fcvendorCode.Substring(start, ChtextLeng);
             }
             else
             {
-                fccatalogId = null;
+                fcvendorCode = null;
 
             }
 
-            return fccatalogId;
+            return fcvendorCode;
         }
 
 
@@ -231,16 +231,16 @@ namespace lansalor
                 return "";
             }
 
-            string[] jpght1 = Regex.Split(title_html, Environment.NewLine, RegexOptions.IgnoreCase);
-            for (int i = 0; i < jpght1.Length; i++)
+            string[] jpglist = Regex.Split(title_html, Environment.NewLine, RegexOptions.IgnoreCase);
+            for (int i = 0; i < jpglist.Length; i++)
             {
-                string[] jpght1_zhekou = Regex.Split(jpght1[i] + ",spt", ",spt", RegexOptions.IgnoreCase);
+                string[] fgf = Regex.Split(jpglist[i] + ",spt", ",spt", RegexOptions.IgnoreCase);
 
-                Zdy_title = lv_title + "_" + jpght1_zhekou[1];
-                jpght1[i] = jpght1_zhekou[0];
-                if (jpght1[i] != "")
+                Zdy_title = lv_title + "_" + fgf[1];
+                jpglist[i] = fgf[0];
+                if (jpglist[i] != "")
                 {
-                    filekz = jpgtofilename(jpght1[i]) + Environment.NewLine;
+                    filekz = jpgtofilename(jpglist[i]) + Environment.NewLine;
                     filekz = filekz.Substring(0, filekz.IndexOf(Environment.NewLine));
                     if (filekz.IndexOf(".") >= 0)
                     {
@@ -995,8 +995,8 @@ namespace lansalor
 
             string newtexta = "";
             string newtextb = "";
-            string[] jpght1 = Regex.Split(newtext, Environment.NewLine, RegexOptions.IgnoreCase);
-            foreach (string keyss in jpght1)
+            string[] jpglist = Regex.Split(newtext, Environment.NewLine, RegexOptions.IgnoreCase);
+            foreach (string keyss in jpglist)
             {
                 newtexta = keyss;
                 if (newtexta != "")
