@@ -151,10 +151,7 @@ namespace lansalor
 
         public string load_path(string path_df, string url)
         {
-            string md = null;
-
-            md = path_df + @"\" + base_item_id(url) + @"\";
-            return md;
+            return path_df + @"\" + base_item_id(url) + @"\";
 
         }
         public bool dydh(string strHTML, string url)
@@ -402,9 +399,7 @@ namespace lansalor
 
         public bool indx(string url, string str)
         {
-            bool b_ok = true;
-            b_ok = url.IndexOf(str) > 0;
-            return b_ok;
+            return url.IndexOf(str) > 0;
 
         }
 
